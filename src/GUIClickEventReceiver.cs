@@ -1183,9 +1183,9 @@ public class GUIClickEventReceiver : MonoBehaviour
 					DataManager.instance.adjustTotalCoins(-StoreViewCustomCharacter.instance.totalcost);
 					StoreData.instance.currentCoins.text			=	DataManager.instance.GetTotalCoins().ToString();
 					StoreViewCustomCharacter.instance.ResetConstimeCosts();
-					int currentPant	=	StoreViewCustomCharacter.instance.GetCurrentAppliedPant();
-				int currentShirt=	StoreViewCustomCharacter.instance.GetCurrentAppliedShirt();
-				int	currentShoes=	StoreViewCustomCharacter.instance.GetCurrentAppliedShoes();
+					currentPant	=	StoreViewCustomCharacter.instance.GetCurrentAppliedPant();
+				currentShirt=	StoreViewCustomCharacter.instance.GetCurrentAppliedShirt();
+				currentShoes=	StoreViewCustomCharacter.instance.GetCurrentAppliedShoes();
 					
 					// The analytics event fires only for pieces not already owned. Every previewed
 					// piece is then marked bought, whether or not it was owned before.
@@ -1231,9 +1231,9 @@ public class GUIClickEventReceiver : MonoBehaviour
 				}
 				else
 				{
-					int currentPant						=	StoreViewCustomCharacter.instance.GetCurrentAppliedPant();
-					int currentShirt					=	StoreViewCustomCharacter.instance.GetCurrentAppliedShirt();
-					int	currentShoes					=	StoreViewCustomCharacter.instance.GetCurrentAppliedShoes();
+					currentPant						=	StoreViewCustomCharacter.instance.GetCurrentAppliedPant();
+					currentShirt					=	StoreViewCustomCharacter.instance.GetCurrentAppliedShirt();
+					currentShoes					=	StoreViewCustomCharacter.instance.GetCurrentAppliedShoes();
 					
 					if(PlayerPrefs.GetInt("PantBought_"+currentPant,0)==0)
 					{

@@ -43,7 +43,7 @@ public class StoreEventListener : MonoBehaviour
 		Debug.Log("StoreData.instance.isProductListReceived:" + StoreData.instance.isProductListReceived);
 		if (!StoreData.instance.isProductListReceived)
 		{
-			IAP_ListData[] iapData = StoreData.instance.iapData;
+			IAPData[] iapData = StoreData.instance.iapData;
 			string[] appleIDs = new string[iapData.Length];
 			string[] androidIDs = new string[iapData.Length];
 			for (int i = 0; i < iapData.Length; i++)

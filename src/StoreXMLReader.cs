@@ -1,11 +1,11 @@
 using UnityEngine;
 using System.Xml;
 
-public class XMLReader  {
+public class StoreXMLReader  {
 
 	// Use this for initialization
 
-	public XMLReader ()
+	public StoreXMLReader ()
 	{
 	}
 
@@ -13,7 +13,7 @@ public class XMLReader  {
 
 	//XML File Reading....
 	
-	public void ReadIAPXML () {
+	public static void ReadIAPXML () {
 		
 		int i = 0;
 		// Loads IAP_Details from Resources; if it is missing, XMLFile is null and loading throws.
@@ -55,5 +55,11 @@ public class XMLReader  {
 
 		}
 		
+	}
+
+	public static void ReadPowerUpXML () {
+	}
+
+	public static void ReadCustomizationXML () {
 	}
 }

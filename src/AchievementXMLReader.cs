@@ -1,0 +1,6 @@
+using UnityEngine;
+using System.Xml;
+
+public class AchievementXMLReader {
+	public static void ReadXML() { }
+}

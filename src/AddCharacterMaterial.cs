@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class AddCharacterMaterial : MonoBehaviour {
+	public void SetCharacterMaterial(int character) { }
+}

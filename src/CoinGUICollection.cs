@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CoinGUICollection : MonoBehaviour {
+	public static CoinGUICollection instance;
+
+	public void gameOver() { }
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class CustomizationData {
+	public int getPrice() { return 0; }
+}

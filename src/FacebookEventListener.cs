@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class FacebookEventListener : MonoBehaviour {
+	public static bool isLoginFromAchievements;
+}

@@ -1,0 +1,5 @@
+public enum GameOverType {
+  Collision,
+  Trip,
+  Quit
+}

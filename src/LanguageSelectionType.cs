@@ -1,0 +1,5 @@
+public enum LanguageSelectionType {
+  English = 0,
+  Arabic = 1,
+  Kurdish = 2
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LapPercentage : MonoBehaviour {
+	public static LapPercentage instance;
+
+	public void ShowNotification() { }
+}

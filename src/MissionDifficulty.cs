@@ -1,0 +1,6 @@
+public enum MissionDifficulty {
+  None,
+  Easy,
+  Standard,
+  Hard
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class MovingObstacleObject : MonoBehaviour {
+	public bool isMoving() { return false; }
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class PantSelect : MonoBehaviour {
+	public _PantID Pant_ID;
+}

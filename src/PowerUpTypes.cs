@@ -1,0 +1,10 @@
+public enum PowerUpTypes {
+  DoubleCoin,
+  Invincibility,
+  SpeedIncrease,
+  HeadStart,
+  MegaHeadStart,
+  Revive,
+  MegaCoin,
+  None
+}

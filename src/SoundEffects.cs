@@ -1,0 +1,12 @@
+public enum SoundEffects {
+  ButtonPress,
+  BirdStealSound,
+  Stumble,
+  CarCrash,
+  TruckCrash,
+  BarrigadeCrash,
+  ObstacleCollisionSoundEffect,
+  NanCollected,
+  DoubleNan,
+  ButtonBack
+}

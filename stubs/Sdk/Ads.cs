@@ -1,0 +1,47 @@
+// Stand-in for the ad and offer-wall plug-in SDKs (AdBuddizBinding, AdColonyManager,
+// TapjoyUnity.Tapjoy) and the analytics SDK (GoogleAnalyticsV3): plain. No video is ever
+// available; analytics records and prints its events.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class AdBuddizBinding
+{
+	public static int shown;
+	public static void ShowAd() { shown++; }
+}
+
+public class AdColonyManager
+{
+	public static readonly AdColonyManager instance = new AdColonyManager();
+	public bool IsVideoAvailable() { return false; }
+	public void ShowAdColonyVideoAd() { Console.WriteLine("[ads] no video available"); }
+}
+
+namespace TapjoyUnity
+{
+	public static class Tapjoy
+	{
+		public static bool IsConnected { get; private set; }
+		public static void Connect() { IsConnected = Application.online; }
+		public static void ShowOffers() { Console.WriteLine("[offers] offer wall shown"); }
+	}
+}
+
+public class GoogleAnalyticsV3 : MonoBehaviour
+{
+	public static GoogleAnalyticsV3 instance;
+	public readonly List<string> events = new List<string>();
+
+	void Awake() { instance = this; }
+
+	public void StartSession() { events.Add("session"); }
+
+	public void LogScreen(string title) { events.Add("screen " + title); }
+
+	public void LogEvent(string category, string action, string label, long value)
+	{
+		events.Add(category + "/" + action + "/" + label + "/" + value);
+		Debug.Log("[analytics] " + category + " " + action + " " + label + " " + value);
+	}
+}

@@ -1,0 +1,57 @@
+// Stand-in for the billing plug-in SDKs (IAP, IAPProduct, GoogleIAB, mp.demo.FortumoBilling): plain.
+// Billing answers unpaid: every purchase calls back failed. Only a test's own call
+// (IAP.purchasesSucceedForTests) may make a purchase succeed.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class IAPProduct
+{
+	public string productId;
+	public string title;
+	public string price;
+	public string description;
+}
+
+public static class IAP
+{
+	/// <summary>For tests only: makes purchases succeed. Nothing in the game or host sets it.</summary>
+	public static bool purchasesSucceedForTests;
+	public static string key;
+
+	public static void init(string androidPublicKey) { key = androidPublicKey; }
+
+	public static void requestProductData(string[] iosProductIdentifiers, string[] androidSkus, Action<List<IAPProduct>> completionHandler)
+	{
+		var list = new List<IAPProduct>();
+		foreach (var sku in androidSkus) list.Add(new IAPProduct { productId = sku, title = sku });
+		completionHandler(list);
+	}
+
+	public static void purchaseConsumableProduct(string productId, Action<bool, string> completionHandler)
+	{
+		Console.WriteLine("[billing] purchase of " + productId + (purchasesSucceedForTests ? ": paid" : ": not paid"));
+		if (purchasesSucceedForTests) completionHandler(true, null);
+		else completionHandler(false, "Purchase not completed: no payment");
+	}
+}
+
+public static class GoogleIAB
+{
+	public static bool logging;
+	public static void enableLogging(bool shouldEnable) { logging = shouldEnable; }
+}
+
+namespace mp.demo
+{
+	public class FortumoBilling : MonoBehaviour
+	{
+		public bool lastPaymentSucceeded;
+
+		public void MakePaymentRequest()
+		{
+			lastPaymentSucceeded = false;
+			Console.WriteLine("[billing] SMS payment request: not paid");
+		}
+	}
+}

@@ -1,0 +1,84 @@
+// Stand-in for the game engine (UnityEngine): camera, sound listener, animation, renderers, textures
+// and the immediate-mode GUI. Nothing is drawn or heard; they keep the state the scripts set.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Camera : Behaviour
+	{
+		static Camera mainCamera;
+		/// <summary>The scene's camera tagged MainCamera.</summary>
+		public static Camera main
+		{
+			get
+			{
+				if (mainCamera) return mainCamera;
+				foreach (var root in Engine.Roots())
+					foreach (var c in root.GetComponentsInChildren<Camera>())
+						if (c.tag == "MainCamera") return mainCamera = c;
+				return null;
+			}
+		}
+	}
+
+	public class AudioListener : Behaviour { }
+
+	public class AudioClip : Object { }
+
+	public class Animation : Behaviour
+	{
+		public string clip;
+		public readonly List<string> queued = new List<string>();
+		public bool isPlaying { get { return clip != null; } }
+		public bool Play() { return Play(clip ?? "Default"); }
+		public bool Play(string animation) { clip = animation; queued.Clear(); return true; }
+		public void PlayQueued(string animation) { queued.Add(animation); }
+		public void Stop() { clip = null; queued.Clear(); }
+		public bool IsPlaying(string animation) { return clip == animation; }
+	}
+
+	public class Texture : Object
+	{
+		public int width, height;
+	}
+
+	public class Texture2D : Texture
+	{
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
+	}
+
+	public class Material : Object
+	{
+		public Texture mainTexture;
+		public Color color = Color.white;
+	}
+
+	public class Mesh : Object { }
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		private Material sharedMaterial;
+		public Material material { get { return sharedMaterial ?? (sharedMaterial = new Material()); } set { sharedMaterial = value; } }
+		public Material[] materials = new Material[0];
+	}
+
+	public class MeshRenderer : Renderer { }
+
+	public class SkinnedMeshRenderer : Renderer
+	{
+		public Mesh sharedMesh;
+	}
+
+	public class GUIStyle
+	{
+		public int fontSize;
+	}
+
+	public static class GUI
+	{
+		public static void Label(Rect position, string text) { }
+		public static void Label(Rect position, string text, GUIStyle style) { }
+	}
+}

@@ -1,0 +1,12 @@
+using Xunit;
+
+public class StartTests
+{
+	[Fact]
+	public void TheGameStartsOnTheMainMenu()
+	{
+		var game = new Game();
+		Assert.True(GUIManager.instance.mainMenuPanel.activeInHierarchy);
+		Assert.Contains("[" + GUIManager.instance.mainMenuPanel.name + "]", game.Run("show"));
+	}
+}

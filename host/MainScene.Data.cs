@@ -8,5 +8,9 @@ namespace Host
 		static void BuildData()
 		{
 		}
+
+		static void WireData()
+		{
+		}
 	}
 }

@@ -8,5 +8,9 @@ namespace Host
 		static void BuildMenus()
 		{
 		}
+
+		static void WireMenus()
+		{
+		}
 	}
 }

@@ -8,5 +8,9 @@ namespace Host
 		static void BuildRun()
 		{
 		}
+
+		static void WireRun()
+		{
+		}
 	}
 }

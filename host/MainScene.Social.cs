@@ -8,5 +8,9 @@ namespace Host
 		static void BuildSocial()
 		{
 		}
+
+		static void WireSocial()
+		{
+		}
 	}
 }

@@ -8,5 +8,9 @@ namespace Host
 		static void BuildStore()
 		{
 		}
+
+		static void WireStore()
+		{
+		}
 	}
 }

@@ -44,6 +44,27 @@ namespace Host
 			return receiver;
 		}
 
+		/// <summary>A character body with the clothes GameCostume switches: 6 shirts, 5 pants, 1 shoe mesh.</summary>
+		public static GameCostume Costumed(GameObject body)
+		{
+			var costume = body.AddComponent<GameCostume>();
+			costume.Shirt_Type = Meshes("Shirt_", 6, body.transform);
+			costume.Pant_Type = Meshes("Pant_", 5, body.transform);
+			costume.Shoe_Type = Meshes("Shoe_", 1, body.transform);
+			return costume;
+		}
+
+		static GameObject[] Meshes(string prefix, int count, Transform parent)
+		{
+			var meshes = new GameObject[count];
+			for (int i = 0; i < count; i++)
+			{
+				meshes[i] = Obj(prefix + i, parent, false);
+				meshes[i].AddComponent<SkinnedMeshRenderer>();
+			}
+			return meshes;
+		}
+
 		public static StoreEventListener StoreButton(StoreEventType type, Transform parent, string name = null)
 		{
 			var go = Obj(name ?? "Btn_" + type, parent);

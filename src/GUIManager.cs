@@ -7,6 +7,9 @@ public class GUIManager : MonoBehaviour {
 	public static GameObject PopupObject;
 	public static bool bStoreFromEndGameScreen;
 	public GameObject mainMenuPanel;
+	public GameObject inGamePanel;
+	public GameObject countdownPanel;
+	public GameObject storePanel;
 	public GameObject endGamePanel;
 	public GameObject pausePanel;
 	public GameObject missionsPanel;

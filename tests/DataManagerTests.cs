@@ -1,0 +1,166 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+public class DataManagerTests
+{
+	readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
+
+	/// <summary>A DataManager on a bare object; setting the prefs file (again) reloads what was saved.</summary>
+	DataManager Launch()
+	{
+		Debug.quiet = true;
+		Engine.Reset();
+		PlayerPrefs.FilePath = prefs;
+		return new GameObject("DataManager").AddComponent<DataManager>();
+	}
+
+	[Fact]
+	public void GameOverBanksTheRunAndSetsTheHighScore()
+	{
+		var data = Launch();
+		data.adjustTotalCoins(100);
+		data.score = 250.7f;
+		data.addToCoins(30);
+		data.IncrementTotalMegaNaansCollected();
+		data.SetTotalDistanceMovedForMission(812.4f);
+		data.AddTimePlayerSurvived(61.5f);
+		data.ResetTimePlayerSurvived();
+		data.gameOver();
+		Assert.True(data.isHighScore);
+		Assert.Equal(new[] { 130, 30, 250, 812, 61, 1 }, new[] { data.GetTotalCoins(), data.GetTotalCoinsForMission(),
+			data.getHighScore(), (int) data.GetTotalDistanceCovered(), data.GetTotalTimePlayerSurvived(), data.GetMaxMegaNaansInOneRunCount() });
+
+		data.reset();
+		Assert.Equal(0, data.getScore(true) + data.getLevelCoins() + (int) data.GetTotalDistMovedForMission());
+		data.score = 100;
+		data.addToCoins(5);
+		data.gameOver();
+		Assert.False(data.isHighScore);
+		Assert.Equal(new[] { 135, 35, 250, 1 }, new[] { data.GetTotalCoins(), data.GetTotalCoinsForMission(), data.getHighScore(), data.GetMaxMegaNaansInOneRunCount() });
+	}
+
+	[Fact]
+	public void CoinTotalIsSavedEncryptedAndSurvivesAReload()
+	{
+		var data = Launch();
+		data.adjustTotalCoins(1234);
+		data.adjustTotalCoins(-234);
+		data.UpdateReviveCount(2);
+		var file = File.ReadAllText(prefs);
+		Assert.DoesNotContain("TotalCoins", file);
+		Assert.DoesNotContain("1000", file);
+		Assert.Contains("ReviveCount", file);
+
+		data = Launch();
+		Assert.Equal(1000, data.GetTotalCoins());
+		Assert.Equal(2, data.GetReviveCount());
+	}
+
+	[Fact]
+	public void ANewPlayerHasTutorialSoundEnglishAndTheFirstCharacter()
+	{
+		var data = Launch();
+		Assert.True(data.getTutorialState() && data.getMusicState() && data.getSFXState());
+		Assert.Equal(new[] { 0, 0, -1 }, new[] { data.getLanguage(), data.getSelectedCharacter(), data.getCharacterCost(0) });
+		Assert.Equal("En", data.GetDailyChallengeLanguage());
+	}
+
+	[Fact]
+	public void CoinDoublerMakesLaterCoinsCountDouble()
+	{
+		var data = Launch();
+		data.addToCoins(3);
+		data.SetCoinDoublerActive();
+		data.addToCoins(3);
+		Assert.Equal(9, data.getLevelCoins());
+		data = Launch();
+		data.addToCoins(1);
+		Assert.Equal(2, data.getLevelCoins());
+	}
+
+	[Fact]
+	public void SpentCoinsAddUpAndResetByTheirNegative()
+	{
+		var data = Launch();
+		data.SpentCoinOnShopping(300);
+		data.SpentCoinOnShopping(700);
+		data.SpentCoinOnShopping(0);
+		Assert.Equal(1000, data.GetTotalSpentCoins());
+		data.SpentCoinOnShopping(-data.GetTotalSpentCoins());
+		Assert.Equal(0, data.GetTotalSpentCoins());
+	}
+
+	[Fact]
+	public void SignatureIsTheHexHmacOfTheJson()
+	{
+		var key = Environment.GetEnvironmentVariable("GAME_SIGNATURE_KEY") ?? "development-signature-key";
+		var json = "{\"date\":\"\",\"lang\":\"en\"}";
+		var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(key)).ComputeHash(Encoding.UTF8.GetBytes(json));
+		Assert.Equal(Convert.ToHexString(hmac).ToLower(), DataManager.CreateSignature(json));
+	}
+
+	[Fact]
+	public void CoinsScoreAndSettingsOfARunSurviveARestart()
+	{
+		var game = new Game();
+		game.Run("click Settings", "tap MusicToggle", "click BackFromSettings", "click PlaceholderTutorial", "wait 6", "megacoin", "coin", "hit 4_Humvee", "wait 4");
+		int score = DataManager.instance.getScore(false);
+		Assert.True(score > 0 && DataManager.instance.isHighScore);
+		PlayerPrefs.FilePath = PlayerPrefs.FilePath;
+		game = new Game(keepPrefs: true);
+		var data = DataManager.instance;
+		Assert.Equal(new[] { 101, 101, score, 1 }, new[] { data.GetTotalCoins(), data.GetTotalCoinsForMission(), data.getHighScore(), data.getPlayCount() });
+		Assert.False(data.getMusicState());
+		Assert.Contains("StoreCoins=101", game.Run("click Store", "show"));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void ResettingTheMissionsZeroesTheirCountersButNotTheSpentCoins()
+	{
+		new Game();
+		var data = DataManager.instance;
+		data.SpentCoinOnShopping(700);
+		data.SetTaxiJumpCount(4);
+		data.SetCumulativeDistanceMovedForMission(900);
+		data.SetTotalCoinsForMission(80);
+		data.AddTimePlayerSurvived(30);
+		data.SetNumOfMegaCoinsCollected_ForMission(2);
+		data.SetPlayCountForMission(3);
+		data.SetUpgradeLevel("Shield", 2);
+		MissionManager.instance.ResetMissions();
+		Assert.Equal(0, data.TaxiJumpCount + data.GetCumulativeDistanceMovedForMission() + data.GetTotalCoinsForMission()
+			+ data.GetPlayerTimeSurvived() + data.GetNumOfMegaCoinsCollected_ForMission() + data.getPlayCountForMission());
+		Assert.Equal(2, data.shieldUpgradeLevelForMission);
+		Assert.Equal(700, data.GetTotalSpentCoins());
+	}
+
+	[Fact]
+	public void PowerUpLengthAndCostFollowTheUpgradeLevel()
+	{
+		new Game();
+		var data = DataManager.instance;
+		Assert.Equal(new[] { 10f, 8f, 5f }, new[] { data.getPowerUpLength(PowerUpTypes.DoubleCoin), data.getPowerUpLength(PowerUpTypes.Invincibility), data.getPowerUpLength(PowerUpTypes.SpeedIncrease) });
+		data.SetUpgradeLevel("Shield", 2);
+		Assert.Equal(12f, data.getPowerUpLength(PowerUpTypes.Invincibility));
+		Assert.Equal(2000, data.getPowerUpCost(PowerUpTypes.Invincibility));
+		data.upgradePowerUp(PowerUpTypes.Invincibility);
+		Assert.Equal(3, data.GetUpgradeLevel("Shield"));
+		Assert.Equal(0, data.GetUpgradeLevel(null));
+	}
+
+	[Fact]
+	public void ACharacterCostsItsStorePriceUntilBought()
+	{
+		var game = new Game();
+		game.Run("click Store");
+		var data = DataManager.instance;
+		Assert.Equal(25000, data.getCharacterCost(1));
+		data.purchaseCharacter(1);
+		Assert.Equal(new[] { -1, -1, 50000 }, new[] { data.getCharacterCost(0), data.getCharacterCost(1), data.getCharacterCost(2) });
+	}
+}

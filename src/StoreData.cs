@@ -34,7 +34,6 @@ public class StoreData : MonoBehaviour
 	void Awake()
 	{
 		instance = this;
-		iapData = new IAPData[3];
 		StoreXMLReader.ReadIAPXML();
 		powerUpData = new PowerUpData[3];
 		StoreXMLReader.ReadPowerUpXML();

@@ -26,7 +26,7 @@ public class StoreXMLReader  {
 		
 		// Only direct Product children of the root element are read.
 		XmlNodeList itemList = doc.DocumentElement.SelectNodes("Product");
-		
+		StoreData.instance.iapData = new IAPData[itemList.Count];
 		
 		
 		foreach (XmlNode node in itemList){
@@ -36,8 +36,8 @@ public class StoreXMLReader  {
 			Debug.Log(node.Attributes["id"].Value);
 			Debug.Log(node.Attributes["description"].Value);
 
-			// The i-th Product fills StoreData slot i, so that array must hold every product, and
-			// each attribute read must be present.
+			// The i-th Product fills StoreData slot i; each attribute read must be present.
+			StoreData.instance.iapData[i] = new IAPData();
 			StoreData.instance.iapData[i].setProductName(node.InnerText);
 			StoreData.instance.iapData[i].setProductTitle (node.Attributes["title"].Value);
 			StoreData.instance.iapData[i].setProductID ( node.Attributes["id"].Value);
@@ -48,6 +48,7 @@ public class StoreXMLReader  {
 				StoreData.instance.iapData[i].setAmazonProductID (node.Attributes["amazonProductID"].Value);
 
 			StoreData.instance.iapData[i].setPrice (node.Attributes["price"].Value);
+			StoreData.instance.iapData[i].setCoins (int.Parse (node.Attributes["coins"].Value));
 
 			i++;
 			
@@ -57,9 +58,33 @@ public class StoreXMLReader  {
 		
 	}
 
+	static XmlNodeList Load (string file, string tag) {
+		TextAsset XMLFile = (TextAsset)Resources.Load (file, typeof(TextAsset));
+		XmlDocument doc = new XmlDocument();
+		doc.XmlResolver = null;
+		doc.LoadXml (XMLFile.text);
+		return doc.DocumentElement.SelectNodes(tag);
+	}
+
+	// Head start, mega head start and revive, in that order, with the stock the player holds.
 	public static void ReadPowerUpXML () {
+		XmlNodeList itemList = Load ("PowerUp_Details", "PowerUp");
+		int[] stock = { DataManager.instance.GetHeadStartCount (), DataManager.instance.GetMegaHeadStartCount (), DataManager.instance.GetReviveCount () };
+		for (int i = 0; i < itemList.Count; i++) {
+			StoreData.instance.powerUpData[i] = new PowerUpData ();
+			StoreData.instance.powerUpData[i].setProductID (itemList[i].Attributes["id"].Value);
+			StoreData.instance.powerUpData[i].setProductName (itemList[i].Attributes["name"].Value);
+			StoreData.instance.powerUpData[i].setProductDescription (itemList[i].Attributes["description"].Value);
+			StoreData.instance.powerUpData[i].setCost (int.Parse (itemList[i].Attributes["cost"].Value));
+			StoreData.instance.powerUpData[i].setCurrentStatus (stock[i]);
+		}
 	}
 
 	public static void ReadCustomizationXML () {
+		XmlNodeList itemList = Load ("Customization_Details", "Item");
+		for (int i = 0; i < itemList.Count; i++) {
+			StoreData.instance.customizationData[i] = new CustomizationData ();
+			StoreData.instance.customizationData[i].setPrice (int.Parse (itemList[i].Attributes["price"].Value));
+		}
 	}
 }

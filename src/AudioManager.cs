@@ -7,6 +7,22 @@ public class AudioManager : MonoBehaviour {
 	public AudioClip Pause;
 	public float soundEffectsVolume = 1f;
 
-	public void playSoundEffect(SoundEffects soundEffect) { }
-	public void playBackgroundMusic(bool play, AudioClip clip) { }
+	void Awake() {
+		instance = this;
+	}
+
+	void Start() {
+		if (DataManager.instance.getMusicState())
+			playBackgroundMusic(true, backgroundMusic_Menu);
+	}
+
+	// No speaker here: what plays is printed.
+	public void playSoundEffect(SoundEffects soundEffect) {
+		if (soundEffectsVolume > 0)
+			System.Console.WriteLine("[sound] " + soundEffect);
+	}
+
+	public void playBackgroundMusic(bool play, AudioClip clip) {
+		System.Console.WriteLine(play ? "[music] " + clip.name : "[music] off");
+	}
 }

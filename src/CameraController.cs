@@ -4,6 +4,10 @@ public class CameraController : MonoBehaviour {
 	public static CameraController instance;
 	public bool isShaking;
 
+	void Awake() {
+		instance = this;
+	}
+
 	public void RunSplinceAnimation(string sequence) { }
 	public void StopITweenAnimation(string sequence) { }
 	public void SetCamPositionForPeep() { }

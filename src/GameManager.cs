@@ -190,7 +190,7 @@ public class GameManager : MonoBehaviour {
       Debug.Log("Daily Challenge English Word Found" + dailyChallengeWord[i]);
       switch (dailyChallengeWord[i]) {
       case 'A':
-        DailyChallengeWordGO[i] = Instantiate(Resources.Load("English/Letter_B", typeof(GameObject))) as GameObject;
+        DailyChallengeWordGO[i] = Instantiate(Resources.Load("English/Letter_A", typeof(GameObject))) as GameObject;
         DailyChallengeWordGO[i].transform.GetComponent< MeshRenderer >().enabled = false;
         break;
       case 'B':

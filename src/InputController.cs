@@ -3,6 +3,15 @@ using UnityEngine;
 public class InputController : MonoBehaviour {
 	public static InputController instance;
 
-	public void startGame() { }
-	public void gameOver() { }
+	void Awake() {
+		instance = this;
+	}
+
+	public void startGame() {
+		enabled = true;
+	}
+
+	public void gameOver() {
+		enabled = false;
+	}
 }

@@ -23,6 +23,9 @@ namespace UnityEngine
 
 	public class AudioListener : Behaviour { }
 
+	/// <summary>What physics hands to OnTriggerEnter (the host's run commands deliver it).</summary>
+	public class Collider : Component { }
+
 	public class AudioClip : Object { }
 
 	public class Animation : Behaviour

@@ -1,0 +1,213 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class RunTests
+{
+	const string Taxi = "hit 5_MovingTaxi(Clone)";
+	static DataManager Data { get { return DataManager.instance; } }
+	static GameManager Manager { get { return GameManager.instance; } }
+	static PowerUpManager PowerUps { get { return PowerUpManager.instance; } }
+
+	/// <summary>A new game with its run started from the main menu (the start-up animation takes 5 s).</summary>
+	static Game Running(params string[] lines)
+	{
+		var game = NewGame();
+		game.Run("click PlaceholderTutorial", "wait 5");
+		game.Run(lines);
+		return game;
+	}
+
+	/// <summary>A new game, without the popup flag and tap block (statics) an earlier test may have left.</summary>
+	static Game NewGame(bool keepPrefs = false)
+	{
+		var game = new Game(keepPrefs);
+		GUIManager.ispopupOn = false;
+		game.Run("wait 1");
+		return game;
+	}
+
+	[Fact]
+	public void TheMainMenuButtonStartsTheRun()
+	{
+		var game = NewGame();
+		game.Run("click PlaceholderTutorial", "wait 3");
+		Assert.False(Manager.isGameActive());
+		game.Run("wait 1");
+		Assert.True(Manager.isGameActive() && Manager.shouldPlayerRun);
+		Assert.Contains("[InGame]", game.Run("show"));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void RunningAddsDistanceScoreAndTimeForTheMissions()
+	{
+		var game = Running();
+		float score = Data.score, distance = Data.GetCumulativeDistanceMovedForMission(), time = Data.GetPlayerTimeSurvived();
+		game.Run("wait 2");
+		Assert.InRange(Data.score - score, 19, 21);
+		Assert.InRange(Data.GetCumulativeDistanceMovedForMission() - distance, 19, 21);
+		Assert.InRange(Data.GetPlayerTimeSurvived() - time, 1.9f, 2.1f);
+	}
+
+	[Fact]
+	public void CoinsMegaCoinsAndDoubleCoinsAddToTheRunsCoins()
+	{
+		Running("coin", "megacoin", "powerup DoubleCoin", "coin");
+		Assert.Equal(1 + 100 + 2, Data.getLevelCoins());
+		Assert.Equal(1, Data.GetNumOfMegaCoinsCollected_ForMission());
+		Assert.Equal(1, Data.GetNumOfDoubleCoinPowerUpsCollectedForMission());
+	}
+
+	[Fact]
+	public void APowerUpEndsAfterItsLengthInSecondsOfRunning()
+	{
+		var game = Running("powerup Invincibility");
+		float length = Data.getPowerUpLength(PowerUpTypes.Invincibility);
+		game.Run("click Pause", "wait " + length, "click Resume", "wait 3", Taxi);
+		Assert.True(PowerUps.isPowerUpActive(PowerUpTypes.Invincibility));
+		Assert.True(Manager.isGameActive());
+		game.Run("wait " + length);
+		Assert.Equal(PowerUpTypes.None, PowerUps.getActivePowerUp());
+		game.Run(Taxi);
+		Assert.False(Manager.isGameActive());
+	}
+
+	[Fact]
+	public void TheSpeedPowerUpRunsFaster()
+	{
+		var game = Running("powerup SpeedIncrease");
+		float score = Data.score;
+		game.Run("wait 1");
+		Assert.InRange(Data.score - score, 29, 31);
+		Assert.Equal(1, Data.GetNumOfSpeedPowerUpsCollectedForMission());
+	}
+
+	[Theory]
+	[InlineData(ClickType.ActivateHeadStart, PowerUpTypes.HeadStart)]
+	[InlineData(ClickType.ActivateMegaHeadStart, PowerUpTypes.MegaHeadStart)]
+	public void AHeadStartFromItsButtonEndsAfterItsDistance(ClickType button, PowerUpTypes type)
+	{
+		var game = NewGame();
+		Data.UpdateHeadStartCount(1);
+		Data.UpdateMegaHeadStartCount(1);
+		game.Run("click PlaceholderTutorial", "wait 5", "click " + button, Taxi);
+		Assert.True(PowerUps.isPowerUpActive(type) && Manager.isGameActive());
+		Assert.False(GUIManager.instance.inGameRightPanel_HeadStart.activeSelf);
+		float distance = type == PowerUpTypes.HeadStart ? Data.GetHeadStartPowerupDistance() : Data.GetMegaHeadStartPowerupDistance();
+		float end = PlayerController.instance.transform.position.z + distance - 100;
+		while (PlayerController.instance.transform.position.z < end) game.Run("wait 1");
+		Assert.True(PowerUps.isPowerUpActive(type));
+		game.Run("wait 3");
+		Assert.Equal(PowerUpTypes.None, PowerUps.getActivePowerUp());
+	}
+
+	[Theory]
+	[InlineData("5_MovingTaxi(Clone)", true)]
+	[InlineData("1_Barricade_A", true)]
+	[InlineData("Hydrant", false)]
+	public void AHeadOnHitCrashesOnAVehicleOrBarrierElseTheChaserComes(string obstacle, bool crash)
+	{
+		var game = Running("hit " + obstacle);
+		Assert.Equal(crash, GUIManager.instance.revivePanel.activeSelf);
+		Assert.Equal(!crash, Manager.isGameActive());
+		if (crash) return;
+		Assert.True(ChaseController.instance.isVisible());
+		game.Run("wait " + ChaseController.instance.visibleDuration);
+		Assert.False(ChaseController.instance.isVisible());
+		game.Run("hit " + obstacle);
+		Assert.True(Manager.isGameActive());
+		game.Run("hit " + obstacle);
+		Assert.True(GUIManager.instance.revivePanel.activeSelf);
+	}
+
+	[Fact]
+	public void ASideOnHitStumblesButASecondSoonAfterCrashes()
+	{
+		var game = Running("hit 5_MovingTaxi(Clone) left");
+		Assert.True(Manager.isGameActive());
+		Assert.True(ChaseController.instance.isVisible());
+		game.Run("wait " + PlayerController.instance.stumbleCutoff, "hit 5_MovingTaxi(Clone) right");
+		Assert.True(Manager.isGameActive());
+		game.Run("hit 5_MovingTaxi(Clone) right");
+		Assert.False(Manager.isGameActive());
+		Assert.Equal("X1", Manager.ReviveNeed.text);
+	}
+
+	[Fact]
+	public void EachReviveOfARunCostsMoreRevives()
+	{
+		var game = Running();
+		Data.UpdateReviveCount(1 + 2 + 4 + 8 + 10);
+		foreach (var need in new[] { 1, 2, 4, 8, 10 })
+		{
+			game.Run("wait 4", Taxi);
+			Assert.Equal("X" + need, Manager.ReviveNeed.text);
+			game.Run("click Revive");
+			Assert.True(Manager.isGameActive());
+		}
+		Assert.Equal(0, Data.GetReviveCount());
+	}
+
+	[Fact]
+	public void WithoutRevivesTheStoreSellsOneAndTheRunGoesOn()
+	{
+		var game = Running(Taxi, "click Revive");
+		Assert.True(GUIManager.instance.revivePopUp.activeSelf);
+		Data.adjustTotalCoins(1000);
+		game.Run("click ReviveYes", "click StorePowerUps", "store BuyRevive", "click BackFromStore");
+		Assert.Equal(1, Data.GetReviveCount());
+		game.Run("click Resume", "click Revive");
+		Assert.True(Manager.isGameActive());
+		Assert.Equal(0, Data.GetReviveCount());
+	}
+
+	[Fact]
+	public void NoReviveEndsTheRunOnTheEndScreenAndRestartRunsAgain()
+	{
+		var game = Running("coin", Taxi, "wait 4");
+		Assert.True(GUIManager.instance.endGamePanel.activeSelf || GUIManager.instance.missionCompletePanel.activeSelf);
+		Assert.Equal(1, Data.GetTotalCoins());
+		game.Run("click MissionCompletionNextButton", "click NeverRate", "click Restart");
+		Assert.True(Manager.isGameActive());
+		Assert.InRange(Data.score, 0, 12);
+		Assert.Equal(0, Data.getLevelCoins());
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void PauseStopsTheRunAndResumeCountsDownFirst()
+	{
+		var game = Running("click Pause");
+		float score = Data.score;
+		game.Run("wait 2", "click Resume");
+		Assert.True(Manager.countdown2.activeSelf);
+		Assert.Equal(score, Data.score);
+		game.Run("wait 2");
+		Assert.False(GUIManager.instance.countdownPanel.activeSelf);
+		Assert.True(Data.score > score);
+	}
+
+	[Fact]
+	public void TheRunCanBeLeftForTheMainMenu()
+	{
+		var game = Running("click Pause", "click MainMenuPopUp", "click MainMenuRestart");
+		Assert.True(GUIManager.instance.mainMenuPanel.activeSelf);
+		Assert.False(Manager.isGameActive());
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void TheDailyChallengeLettersPickedUpInOrderCompleteTheWord()
+	{
+		new Game();
+		Data.SetActiveDailyChallengeDate(DateTime.Now.ToString("yyyy-MM-dd"));
+		Data.SetActiveDailyChallengeWord_En("CAB");
+		var game = NewGame(true);
+		Assert.Equal("Letter_A(Clone)", Manager.DailyChallengeWordGO[1].name);
+		game.Run("click PlaceholderTutorial", "wait 5", "letter C", "letter B", "letter A");
+		Assert.Equal("CA", Data.GetActiveDailyChallengePickedUpWord());
+		game.Run("letter B");
+		Assert.True(Data.GetIsDailyChallengeCompleted());
+	}
+}

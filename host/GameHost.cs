@@ -28,6 +28,7 @@ namespace Host
 			commands["show"] = arg => Show();
 			commands["quit"] = arg => { Quit = true; };
 			RunCommands.Register(this);
+			StoreCommands.Register(this);
 		}
 
 		public void Add(string name, Action<string> command) { commands[name] = command; }

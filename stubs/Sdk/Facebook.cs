@@ -1,6 +1,8 @@
 // Stand-in for the social sign-in plug-in SDK (FacebookCombo, Facebook, Prime31.HTTPVerb): plain.
 // A login makes a local session with a token and the asked permissions; there is no real account.
-// getMe answers the signed-in test user; posts and dialogs are printed.
+// getMe answers the signed-in test user; posts and dialogs are printed. The token names its user
+// ("id|name|session"), so the server stand-in can tell who signed in, as the real server asks the
+// social network.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -29,7 +31,7 @@ public static class FacebookCombo
 
 	public static void loginWithReadPermissions(string[] asked)
 	{
-		token = "token-" + Guid.NewGuid().ToString("N");
+		token = userId + "|" + userName + "|" + Guid.NewGuid().ToString("N");
 		permissions.Clear();
 		permissions.AddRange(asked);
 		Console.WriteLine("[sign-in] session opened for " + userName + " with " + string.Join(",", asked));

@@ -643,7 +643,7 @@ public class GUIClickEventReceiver : MonoBehaviour
 						DataManager.instance.SetGoldBadge(true);
 					}
 					else
-					if(DataManager.instance.GetProgressionLevel()+1>=100 && !DataManager.instance.GetGoldbadge())
+					if(DataManager.instance.GetProgressionLevel()+1>=100 && !DataManager.instance.GetPlatinumbadge())
 					{
 						GUIManager.instance.showGUI(GUIState.BadgeUnlock);
 						DataManager.instance.SetPlatinumBadge(true);

@@ -111,7 +111,7 @@ public class LeaderboardTabEventListener : MonoBehaviour
 		Destroydata();
 		ScrollView.ResetPosition();
 		// ArabicFix
-		if (DataManager.instance.getLanguage().ToString() != "Arabic") {
+		if (((LanguageSelectionType)DataManager.instance.getLanguage()).ToString() != "Arabic") {
 			GameManager.instance.referenceFont_GearedSlab.replacement = GameManager.instance.font_GearedSlab;
 			GameManager.instance.referenceFont_KirvyBold.replacement = GameManager.instance.font_KirvyBold;
 			GameManager.instance.referenceFont_KirvyLight.replacement = GameManager.instance.font_KirvyLight;

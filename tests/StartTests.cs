@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 public class StartTests
@@ -6,6 +7,7 @@ public class StartTests
 	public void TheGameStartsOnTheMainMenu()
 	{
 		var game = new Game();
+		Assert.Empty(Engine.errors);
 		Assert.True(GUIManager.instance.mainMenuPanel.activeInHierarchy);
 		Assert.Contains("[" + GUIManager.instance.mainMenuPanel.name + "]", game.Run("show"));
 	}

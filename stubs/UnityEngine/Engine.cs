@@ -27,7 +27,7 @@ namespace UnityEngine
 		/// <summary>Forgets every object and coroutine: a new engine run (used by tests).</summary>
 		public static void Reset()
 		{
-			objects.Clear(); awoken.Clear(); started.Clear(); enabledNow.Clear(); coroutines.Clear();
+			errors.Clear(); objects.Clear(); awoken.Clear(); started.Clear(); enabledNow.Clear(); coroutines.Clear();
 			Time.time = 0; Time.levelLoadTime = 0; Application.pendingLoads.Clear();
 			Application.reachable = true; Application.quitRequested = false; loading = false;
 		}
@@ -117,11 +117,20 @@ namespace UnityEngine
 				var args = m.GetParameters().Length == 0 ? new object[0] : new[] { arg };
 				object result;
 				try { result = m.Invoke(c, args); }
-				catch (TargetInvocationException e) { throw e.InnerException; }
+				catch (TargetInvocationException e) { Report(c, method, e.InnerException); return null; }
 				if (result is IEnumerator routine && c is MonoBehaviour mb) mb.StartCoroutine(routine);
 				return result;
 			}
 			return null;
+		}
+
+		/// <summary>Exceptions thrown by scripts, as the engine's console would show them; the frame goes on.</summary>
+		public static readonly List<Exception> errors = new List<Exception>();
+
+		static void Report(Component c, string method, Exception e)
+		{
+			errors.Add(e);
+			Debug.LogError(e.GetType().Name + " in " + c + "." + method + ": " + e.Message + "\n" + e.StackTrace);
 		}
 
 		/// <summary>One frame: Start for new behaviours, Update, then the waiting coroutines.</summary>
@@ -170,7 +179,15 @@ namespace UnityEngine
 			while (co.stack.Count > 0)
 			{
 				var top = co.stack.Peek();
-				if (!top.MoveNext())
+				bool more;
+				try { more = top.MoveNext(); }
+				catch (Exception e)
+				{
+					Report(co.owner, "coroutine", e);
+					co.stack.Clear();
+					break;
+				}
+				if (!more)
 				{
 					co.stack.Pop();
 					continue;

@@ -10,10 +10,6 @@ namespace Host
 		/// <summary>Texts first (popups read them), then missions, level-ups and achievements.</summary>
 		static void BuildData()
 		{
-			// The dictionaries are static: a new launch of the app finds them empty (the tests launch
-			// many games in one process).
-			LocalizationXML.English_Dic.Clear();
-			LocalizationXML.Arabic_Dic.Clear();
 			Add<LocalizationXML>("LocalizationXML");
 			Add<PopupTexts>("PopupTexts");
 			missionManager = Add<MissionManager>("MissionManager");

@@ -100,6 +100,7 @@ namespace Host
 			var profileManager = profile.AddComponent<ProfileManager>();
 			profileManager.profilePanel = profile.GetComponent<UIPanel>();
 			profileManager.profileName = Label("ProfileName", profile.transform, "Player");
+			profileManager.profileName.gameObject.AddComponent<Fix3dTextCS>();
 			profileManager.currentLevel = Label("CurrentLevel", profile.transform);
 			profileManager.currentStarGrid = Add<UIGrid>("StarGrid", profile.transform);
 			for (int row = 0; row < 2; row++)

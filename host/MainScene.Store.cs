@@ -12,11 +12,6 @@ namespace Host
 		/// </summary>
 		static void BuildStore()
 		{
-			// A new launch of the app finds no popup open and no purchase pending (the tests launch
-			// many games in one process).
-			GUIManager.ispopupOn = false;
-			GUIManager.PopupObject = null;
-			StoreEventListener.isIAPEventLogEnebled = false;
 			var body = new Material { name = "CharacterBody" };
 			var view = Add<StoreViewCustomCharacter>("StoreViewCustomCharacter");
 			view.storeCharacter = Engine.Asset(() =>

@@ -94,12 +94,17 @@ public class GUIManager : MonoBehaviour {
 		InfiniteRunnerStarterPackUtility.ActiveRecursively(obj.transform, activate);
 	}
 
-	// The popup becomes the open one, which Back, Pause and DisablePopup close.
-	void ShowPopUp(GameObject popUp)
+	// Closes the open popup; the given one becomes the open popup, shown or not, which Back, Pause
+	// and DisablePopup close.
+	void ShowPopUp(GameObject popUp, bool show)
 	{
-		activateObject(popUp,true);
-		ispopupOn=true;
+		if(PopupObject!=null)
+		{
+			activateObject(PopupObject,false);
+		}
 		PopupObject=popUp;
+		ispopupOn=show;
+		activateObject(popUp,show);
 	}
 
 	// Shows the state's panel and hides the other screens; popups stay as they are.
@@ -109,7 +114,8 @@ public class GUIManager : MonoBehaviour {
 		GameObject[] panels = { mainMenuPanel, inGamePanel, pausePanel, endGamePanel, missionCompletePanel, missionsPanel, storePanel, upgradesPanel, settingsPanel, levelUpPanel, levelNextPanel, badgeUnlockPanel };
 		for(int i=0;i<panels.Length;i++)
 		{
-			panels[i].SetActive(i==(int)state);
+			// The pause panel shows over the run's panel.
+			panels[i].SetActive(i==(int)state || (state==GUIState.Pause && panels[i]==inGamePanel));
 		}
 		creditsPanel.SetActive(false);
 		achievementsPanel.SetActive(false);
@@ -130,6 +136,9 @@ public class GUIManager : MonoBehaviour {
 		case GUIState.Missions:
 			missionSceenScore.text=DataManager.instance.GetTotalCoins().ToString();
 			MissionManager.instance.UpdateActiveMissionStatus();
+			break;
+		case GUIState.Upgrade:
+			UpgradeData.instance.ShowUpgradeData();
 			break;
 		case GUIState.LevelUp:
 			levelUpBonusCoins.text=LevelUpManager.instance.GetBonusCoinsForCurrentLevel().ToString();
@@ -219,15 +228,15 @@ public class GUIManager : MonoBehaviour {
 	}
 	public void ShowMainMenuPopUp()
 	{
-		ShowPopUp(MainMenuPopUp);
+		ShowPopUp(MainMenuPopUp,true);
 	}
 	public void ShowQuitPopup()
 	{
-		ShowPopUp(quitPopUp);
+		ShowPopUp(quitPopUp,true);
 	}
 	public void ShowRevivePopUp()
 	{
-		ShowPopUp(revivePopUp);
+		ShowPopUp(revivePopUp,true);
 	}
 	public void ShowRateusPopup(bool show)
 	{
@@ -288,6 +297,10 @@ public class GUIManager : MonoBehaviour {
 	{
 		endGameScore.text=DataManager.instance.getScore(false).ToString();
 		endGameCoins.text=DataManager.instance.getLevelCoins().ToString();
+		if(FacebookCombo.isSessionValid())
+		{
+			StartCoroutine(SocialManager.instance.UpdateWeeklyChallengePoints());
+		}
 	}
 	public GameObject storeClothsPanel;
 	public GameObject storeNaansPanel;
@@ -339,37 +352,27 @@ public class GUIManager : MonoBehaviour {
 	}
 	public void ShowBuyMoreCoinsPopup()
 	{
-		ShowStorePopup(buyMoreCoinsPopup,true);
+		ShowPopUp(buyMoreCoinsPopup,true);
 	}
 	public void HideBuyMoreCoinsPopup()
 	{
-		ShowStorePopup(buyMoreCoinsPopup,false);
+		ShowPopUp(buyMoreCoinsPopup,false);
 	}
 	public void ShowIAPPopup(bool show)
 	{
-		ShowStorePopup(iapPopup,show);
+		ShowPopUp(iapPopup,show);
 	}
 	public void ShowFullyUpgradePopup(bool show)
 	{
-		ShowStorePopup(fullyUpgradePopup,show);
+		ShowPopUp(fullyUpgradePopup,show);
 	}
 	public void Zainpopup(bool show)
 	{
-		ShowStorePopup(zainPopup,show);
+		ShowPopUp(zainPopup,show);
 	}
 	public void ShowErrorPopUpForTapjoy()
 	{
-		ShowStorePopup(ErrorPopUpForTapjoy,true);
-	}
-	// A shown popup is the open one, which Back and DisablePopup close.
-	void ShowStorePopup(GameObject popup, bool show)
-	{
-		InfiniteRunnerStarterPackUtility.ActiveRecursively(popup.transform,show);
-		if(show)
-		{
-			PopupObject=popup;
-		}
-		ispopupOn=show;
+		ShowPopUp(ErrorPopUpForTapjoy,true);
 	}
 	public GameObject leaderboardPanel;
 	public GameObject weeklyChallengePanel;
@@ -387,7 +390,7 @@ public class GUIManager : MonoBehaviour {
 	// social
 	public void ShowFacebookPopUp()
 	{
-		ShowSocialPopUp(facebookPopUp,true);
+		ShowPopUp(facebookPopUp,true);
 	}
 	public void showFacebookLoginScreen()
 	{
@@ -449,30 +452,19 @@ public class GUIManager : MonoBehaviour {
 	}
 	public void ShowErrorPopUp()
 	{
-		ShowSocialPopUp(errorPopUp,true);
+		ShowPopUp(errorPopUp,true);
 	}
 	public void ShareErrorPopUp(bool show)
 	{
-		ShowSocialPopUp(shareErrorPopUp,show);
+		ShowPopUp(shareErrorPopUp,show);
 	}
 	public void BadgeShareErrorPopUp(bool show)
 	{
-		ShowSocialPopUp(badgeShareErrorPopUp,show);
+		ShowPopUp(badgeShareErrorPopUp,show);
 	}
 	public void ShowFacebookAchievemetns(bool show)
 	{
-		ShowSocialPopUp(facebookAchievementsPopUp,show);
-	}
-	// Closes the open popup; the given one becomes the open popup, shown or not.
-	void ShowSocialPopUp(GameObject popUp, bool show)
-	{
-		if(PopupObject!=null)
-		{
-			activateObject(PopupObject,false);
-		}
-		PopupObject=popUp;
-		ispopupOn=show;
-		activateObject(popUp,show);
+		ShowPopUp(facebookAchievementsPopUp,show);
 	}
 	public IEnumerator GetFacebookFriendsData()
 	{

@@ -12,25 +12,17 @@ public class RunTests
 	/// <summary>A new game with its run started from the main menu (the start-up animation takes 5 s).</summary>
 	static Game Running(params string[] lines)
 	{
-		var game = NewGame();
+		var game = new Game();
 		game.Run("click PlaceholderTutorial", "wait 5");
 		game.Run(lines);
 		return game;
 	}
 
-	/// <summary>A new game, without the popup flag and tap block (statics) an earlier test may have left.</summary>
-	static Game NewGame(bool keepPrefs = false)
-	{
-		var game = new Game(keepPrefs);
-		GUIManager.ispopupOn = false;
-		game.Run("wait 1");
-		return game;
-	}
 
 	[Fact]
 	public void TheMainMenuButtonStartsTheRun()
 	{
-		var game = NewGame();
+		var game = new Game();
 		game.Run("click PlaceholderTutorial", "wait 3");
 		Assert.False(Manager.isGameActive());
 		game.Run("wait 1");
@@ -88,7 +80,7 @@ public class RunTests
 	[InlineData(ClickType.ActivateMegaHeadStart, PowerUpTypes.MegaHeadStart)]
 	public void AHeadStartFromItsButtonEndsAfterItsDistance(ClickType button, PowerUpTypes type)
 	{
-		var game = NewGame();
+		var game = new Game();
 		Data.UpdateHeadStartCount(1);
 		Data.UpdateMegaHeadStartCount(1);
 		game.Run("click PlaceholderTutorial", "wait 5", "click " + button, Taxi);
@@ -203,7 +195,7 @@ public class RunTests
 		new Game();
 		Data.SetActiveDailyChallengeDate(DateTime.Now.ToString("yyyy-MM-dd"));
 		Data.SetActiveDailyChallengeWord_En("CAB");
-		var game = NewGame(true);
+		var game = new Game(true);
 		Assert.Equal("Letter_A(Clone)", Manager.DailyChallengeWordGO[1].name);
 		game.Run("click PlaceholderTutorial", "wait 5", "letter C", "letter B", "letter A");
 		Assert.Equal("CA", Data.GetActiveDailyChallengePickedUpWord());

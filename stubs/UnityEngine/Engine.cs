@@ -27,6 +27,7 @@ namespace UnityEngine
 		/// <summary>Forgets every object and coroutine: a new engine run (used by tests).</summary>
 		public static void Reset()
 		{
+			foreach (var go in objects) go.destroyed = true;
 			errors.Clear(); objects.Clear(); awoken.Clear(); started.Clear(); enabledNow.Clear(); coroutines.Clear();
 			Time.time = 0; Time.levelLoadTime = 0; Application.pendingLoads.Clear();
 			Application.reachable = true; Application.quitRequested = false; loading = false;
@@ -138,6 +139,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = frameTime;
 			Time.time += frameTime;
+			WWW.Settle();
 			var live = objects.Where(o => !o.destroyed && !o.isAsset && o.activeInHierarchy)
 				.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
 			foreach (var b in live)

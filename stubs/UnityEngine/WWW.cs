@@ -20,7 +20,9 @@ namespace UnityEngine
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
 		/// <summary>Where requests go (GAME_SERVER); null sends them to the URL as written.</summary>
 		public static string server = Environment.GetEnvironmentVariable("GAME_SERVER");
+		static readonly List<WWW> inFlight = new List<WWW>();
 		readonly Task task;
+		bool settled;
 		byte[] body;
 		public string url { get; private set; }
 		public string error { get; private set; }
@@ -31,6 +33,18 @@ namespace UnityEngine
 		{
 			this.url = url;
 			task = Send(Target(url), form);
+			inFlight.Add(this);
+		}
+
+		/// <summary>At the next frame every request started before it has its answer (or its error).</summary>
+		internal static void Settle()
+		{
+			foreach (var www in inFlight)
+			{
+				www.task.Wait();
+				www.settled = true;
+			}
+			inFlight.Clear();
 		}
 
 		static string Target(string url)
@@ -58,7 +72,7 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isDone { get { return task.IsCompleted; } }
+		public bool isDone { get { return settled; } }
 		public float progress { get { return isDone ? 1f : 0f; } }
 		public byte[] bytes { get { return isDone ? body : null; } }
 		public string text { get { return isDone ? System.Text.Encoding.UTF8.GetString(body) : null; } }

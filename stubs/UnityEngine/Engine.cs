@@ -248,7 +248,7 @@ namespace UnityEngine
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					// Game scripts keep what the inspector keeps: public and [SerializeField] fields.
-					bool serialized = (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null) && !f.IsNotSerialized;
+					bool serialized = (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null) && (f.Attributes & FieldAttributes.NotSerialized) == 0;
 					if (!serialized && t.Assembly != typeof(Engine).Assembly) continue;
 					var v = f.GetValue(src);
 					if (v != null && map.TryGetValue(v, out var mapped)) v = mapped;

@@ -4,14 +4,11 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
-	public Color color = Color.white;
-	public int width, height, depth;
 }
 
 public class UILabel : UIWidget
 {
 	public string text = "";
-	public UIFont bitmapFont;
 	public NGUIText.Alignment alignment = NGUIText.Alignment.Left;
 }
 
@@ -44,7 +41,6 @@ public class UITexture : UIBasicSprite
 public class UIButton : MonoBehaviour
 {
 	public string normalSprite = "";
-	public bool isEnabled = true;
 }
 
 public class UIToggle : MonoBehaviour
@@ -60,13 +56,11 @@ public class UISlider : MonoBehaviour
 
 public class UIPanel : MonoBehaviour
 {
-	public float alpha = 1f;
 }
 
 public class UIGrid : MonoBehaviour
 {
-	public int repositions;
-	public void Reposition() { repositions++; }
+	public void Reposition() { }
 	public Transform GetChild(int index) { return transform.GetChild(index); }
 }
 
@@ -87,14 +81,12 @@ public class UICenterOnChild : MonoBehaviour
 public class SpringPanel : MonoBehaviour
 {
 	public Vector3 target;
-	public float strength;
 
 	/// <summary>Springs the panel to the target position; here it moves there at once.</summary>
 	public static SpringPanel Begin(GameObject go, Vector3 pos, float strength)
 	{
 		var sp = go.GetComponent<SpringPanel>() ?? go.AddComponent<SpringPanel>();
 		sp.target = pos;
-		sp.strength = strength;
 		go.transform.localPosition = pos;
 		return sp;
 	}

@@ -38,19 +38,15 @@ public static class IAP
 
 public static class GoogleIAB
 {
-	public static bool logging;
-	public static void enableLogging(bool shouldEnable) { logging = shouldEnable; }
+	public static void enableLogging(bool shouldEnable) { }
 }
 
 namespace mp.demo
 {
 	public class FortumoBilling : MonoBehaviour
 	{
-		public bool lastPaymentSucceeded;
-
 		public void MakePaymentRequest()
 		{
-			lastPaymentSucceeded = false;
 			Console.WriteLine("[billing] SMS payment request: not paid");
 		}
 	}

@@ -32,7 +32,6 @@ namespace UnityEngine
 	{
 		public string clip;
 		public readonly List<string> queued = new List<string>();
-		public bool isPlaying { get { return clip != null; } }
 		public bool Play() { return Play(clip ?? "Default"); }
 		public bool Play(string animation) { clip = animation; queued.Clear(); return true; }
 		public void PlayQueued(string animation) { queued.Add(animation); }
@@ -40,24 +39,17 @@ namespace UnityEngine
 		public bool IsPlaying(string animation) { return clip == animation; }
 	}
 
-	public class Texture : Object
-	{
-		public int width, height;
-	}
+	public class Texture : Object { }
 
 	public class Texture2D : Texture
 	{
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-		public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
+		public Texture2D(int width, int height) { }
 	}
 
 	public class Material : Object
 	{
 		public Texture mainTexture;
-		public Color color = Color.white;
 	}
-
-	public class Mesh : Object { }
 
 	public class Renderer : Component
 	{
@@ -69,15 +61,9 @@ namespace UnityEngine
 
 	public class MeshRenderer : Renderer { }
 
-	public class SkinnedMeshRenderer : Renderer
-	{
-		public Mesh sharedMesh;
-	}
+	public class SkinnedMeshRenderer : Renderer { }
 
-	public class GUIStyle
-	{
-		public int fontSize;
-	}
+	public class GUIStyle { }
 
 	public static class GUI
 	{

@@ -20,7 +20,6 @@ namespace UnityEngine
 	{
 		public static bool quiet = Environment.GetEnvironmentVariable("GAME_LOG") == "off";
 		public static void Log(object message) { if (!quiet) Console.Error.WriteLine(message); }
-		public static void LogWarning(object message) { if (!quiet) Console.Error.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
 	}
 
@@ -66,7 +65,6 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 		public static void SetInt(string key, int value) { Set(key, value); }
 		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value); }
@@ -123,8 +121,6 @@ namespace UnityEngine
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
-	public enum RuntimePlatform { Android, IPhonePlayer, LinuxPlayer }
-
 	public class AsyncOperation : YieldInstruction
 	{
 		internal string sceneName;
@@ -139,7 +135,6 @@ namespace UnityEngine
 		internal static bool quitRequested;
 		internal static readonly List<AsyncOperation> pendingLoads = new List<AsyncOperation>();
 		public static bool runInBackground;
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 
 		/// <summary>Set by the host: whether the device is online.</summary>
 		public static bool online { get { return reachable; } set { reachable = value; } }
@@ -165,7 +160,6 @@ namespace UnityEngine
 	public static class SystemInfo
 	{
 		public static int systemMemorySize { get { return 2048; } }
-		public static string deviceUniqueIdentifier { get { return Environment.MachineName; } }
 	}
 
 	public static class QualitySettings

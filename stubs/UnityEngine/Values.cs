@@ -30,7 +30,6 @@ namespace UnityEngine
 	{
 		public Vector3 eulerAngles { get; set; }
 		public static Quaternion identity { get { return new Quaternion(); } }
-		public static Quaternion Euler(Vector3 euler) { return new Quaternion { eulerAngles = euler }; }
 	}
 
 	public struct Rect
@@ -39,28 +38,16 @@ namespace UnityEngine
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 	}
 
-	public struct Color
-	{
-		public float r, g, b, a;
-		public Color(float r, float g, float b, float a = 1f) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public static Color white { get { return new Color(1, 1, 1); } }
-		public static Color black { get { return new Color(0, 0, 0); } }
-	}
-
 	public static class Mathf
 	{
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Min(float a, float b) { return Math.Min(a, b); }
-		public static float Max(float a, float b) { return Math.Max(a, b); }
 		public static float Clamp(float v, float min, float max) { return Math.Max(min, Math.Min(max, v)); }
-		public static int RoundToInt(float f) { return (int) Math.Round(f); }
 	}
 
 	public static class Random
 	{
 		static readonly System.Random random = new System.Random();
 		public static float value { get { return (float) random.NextDouble(); } }
-		public static int Range(int min, int max) { return random.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float) random.NextDouble() * (max - min); }
 	}
 }

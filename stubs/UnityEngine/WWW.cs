@@ -74,17 +74,8 @@ namespace UnityEngine
 
 		public bool isDone { get { return settled; } }
 		public float progress { get { return isDone ? 1f : 0f; } }
-		public byte[] bytes { get { return isDone ? body : null; } }
 		public string text { get { return isDone ? System.Text.Encoding.UTF8.GetString(body) : null; } }
 
-		public Texture2D texture
-		{
-			get
-			{
-				var t = new Texture2D(1, 1);
-				t.LoadImage(bytes);
-				return t;
-			}
-		}
+		public Texture2D texture { get { return isDone ? new Texture2D(1, 1) { name = url } : null; } }
 	}
 }

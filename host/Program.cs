@@ -1,6 +1,7 @@
 // The start: builds the splash scene, lets it load the main scene, then reads typed commands
 // from standard input (a file works too) until `quit` or the end of the input.
 using System;
+using UnityEngine;
 
 namespace Host
 {
@@ -18,6 +19,8 @@ namespace Host
 				Console.WriteLine("> " + line.Trim());
 				host.Execute(line);
 			}
+			// The engine writes the saved preferences when the app quits.
+			PlayerPrefs.Save();
 			return 0;
 		}
 	}

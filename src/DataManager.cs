@@ -164,6 +164,7 @@ public class DataManager : MonoBehaviour {
 	/// <summary>DoubleCoin, Invincibility and SpeedIncrease are upgrade items 1-3 (item 0 is the magnet).</summary>
 	UpgradeDataItem getUpgradeItem(PowerUpTypes powerUpType) {
 		UpgradeDataItem item = UpgradeData.instance.upgradeDataItem[(int) powerUpType + 1];
+		// refreshes the level that getCost and getDuration read
 		item.getUpgradelevel();
 		return item;
 	}

@@ -50,6 +50,7 @@ public class DataManagerTests
 		data.adjustTotalCoins(1234);
 		data.adjustTotalCoins(-234);
 		data.UpdateReviveCount(2);
+		Engine.Frame();
 		var file = File.ReadAllText(prefs);
 		Assert.DoesNotContain("TotalCoins", file);
 		Assert.DoesNotContain("1000", file);

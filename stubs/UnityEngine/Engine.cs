@@ -159,6 +159,7 @@ namespace UnityEngine
 				}
 			}
 			objects.RemoveAll(o => o.destroyed);
+			PlayerPrefs.Flush();
 		}
 
 		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)

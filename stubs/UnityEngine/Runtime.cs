@@ -1,6 +1,7 @@
 // Stand-in for the game engine (UnityEngine): time, log, saved preferences, resources, application
 // and device state. PlayerPrefs are kept in a JSON file (PLAYERPREFS_FILE, default under the home
-// folder) so progress survives a restart as on a device.
+// folder), written at the end of a frame that changed them and on Save, so progress survives a
+// restart as on a device.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,6 +28,7 @@ namespace UnityEngine
 	{
 		static Dictionary<string, JsonElement> values;
 		static string path;
+		static bool dirty;
 
 		/// <summary>The file that holds the preferences; setting it reloads them from there.</summary>
 		public static string FilePath
@@ -36,7 +38,7 @@ namespace UnityEngine
 				return path ?? (path = Environment.GetEnvironmentVariable("PLAYERPREFS_FILE")
 					?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".endless-runner", "playerprefs.json"));
 			}
-			set { path = value; values = null; }
+			set { Flush(); path = value; values = null; }
 		}
 
 		static Dictionary<string, JsonElement> Values
@@ -54,17 +56,24 @@ namespace UnityEngine
 		static void Set(string key, object value)
 		{
 			Values[key] = JsonSerializer.SerializeToElement(value);
-			Save();
+			dirty = true;
+		}
+
+		/// <summary>Writes the changes not yet in the file (the engine calls it after each frame).</summary>
+		internal static void Flush()
+		{
+			if (dirty) Save();
 		}
 
 		public static void Save()
 		{
+			dirty = false;
 			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(FilePath)));
 			File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
 		}
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
+		public static void DeleteKey(string key) { Values.Remove(key); dirty = true; }
 		public static void SetInt(string key, int value) { Set(key, value); }
 		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value); }

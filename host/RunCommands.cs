@@ -1,4 +1,4 @@
-// The run's physics commands (hit, coin, megacoin, powerup, letter): what the engine's physics
+// The run's physics commands (hit, pass, coin, megacoin, powerup, letter): what the engine's physics
 // would deliver to the player's trigger.
 using System;
 using UnityEngine;
@@ -25,6 +25,8 @@ namespace Host
 					obstacle.transform.position = PlayerController.instance.transform.position + (side == 0 ? Vector3.forward : new Vector3(side, 0, 0));
 				Deliver(host, obstacle);
 			});
+			// pass <obstacle name>: the trigger past an obstacle that the player cleared (jumped, slid or strafed)
+			host.Add("pass", arg => Deliver(host, Thing(arg, "ObstaclePassed")));
 			host.Add("coin", arg => Deliver(host, Thing("Coin", "Coin")));
 			host.Add("megacoin", arg => Deliver(host, Thing(PowerUpTypes.MegaCoin.ToString(), "PowerUp")));
 			host.Add("powerup", arg => Deliver(host, Thing(Enum.Parse(typeof(PowerUpTypes), arg).ToString(), "PowerUp")));

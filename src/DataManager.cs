@@ -133,7 +133,7 @@ public class DataManager : MonoBehaviour {
 	public int GetNumOfMegaCoinsCollected_ForMission() { return PlayerPrefs.GetInt("MegaCoinsForMission"); }
 	public void SetNumOfMegaCoinsCollected_ForMission(int count) { PlayerPrefs.SetInt("MegaCoinsForMission", count); }
 	// stats
-	public float GetTotalDistanceCovered() { return PlayerPrefs.GetFloat("TotalDistance"); }
+	public int GetTotalDistanceCovered() { return (int) PlayerPrefs.GetFloat("TotalDistance"); }
 	public int GetTotalTimePlayerSurvived() { return PlayerPrefs.GetInt("TotalTimeSurvived"); }
 	public int GetTotalMegaNaanCollected() { return PlayerPrefs.GetInt("TotalMegaNaans"); }
 	public void IncrementTotalMegaNaansCollected() {
@@ -161,7 +161,7 @@ public class DataManager : MonoBehaviour {
 	// upgrades and power-ups
 	public int GetUpgradeLevel(string id) { return PlayerPrefs.GetInt("UpgradeLevel_" + id); }
 	public void SetUpgradeLevel(string id, int level) { PlayerPrefs.SetInt("UpgradeLevel_" + id, level); }
-	/// <summary>DoubleCoin, Invincibility and SpeedIncrease are upgrade items 1-3 (item 0 is the magnet).</summary>
+	/// <summary>CoinMagnet, DoubleCoin, Invincibility and SpeedIncrease are upgrade items 0-3.</summary>
 	UpgradeDataItem getUpgradeItem(PowerUpTypes powerUpType) {
 		UpgradeDataItem item = UpgradeData.instance.upgradeDataItem[(int) powerUpType + 1];
 		// refreshes the level that getCost and getDuration read

@@ -629,24 +629,28 @@ public class GUIClickEventReceiver : MonoBehaviour
 				{
 					GUIManager.instance.showGUI(GUIState.BadgeUnlock);
 					DataManager.instance.SetBronzeBadge(true);
+					AchievementManager.instance.AchievementComplete("Bronze_Medal");
 				}
 					else
 					if(DataManager.instance.GetProgressionLevel()+1>=50 && !DataManager.instance.GetSilverbadge())
 					{
 						GUIManager.instance.showGUI(GUIState.BadgeUnlock);
 						DataManager.instance.SetSilverBadge(true);
+						AchievementManager.instance.AchievementComplete("Silver_Medal");
 					}
 					else
 					if(DataManager.instance.GetProgressionLevel()+1>=75 && !DataManager.instance.GetGoldbadge())
 					{
 						GUIManager.instance.showGUI(GUIState.BadgeUnlock);
 						DataManager.instance.SetGoldBadge(true);
+						AchievementManager.instance.AchievementComplete("Gold_Medal");
 					}
 					else
 					if(DataManager.instance.GetProgressionLevel()+1>=100 && !DataManager.instance.GetPlatinumbadge())
 					{
 						GUIManager.instance.showGUI(GUIState.BadgeUnlock);
 						DataManager.instance.SetPlatinumBadge(true);
+						AchievementManager.instance.AchievementComplete("Platinum_Medal");
 						
 					}
 					else
@@ -736,8 +740,8 @@ public class GUIClickEventReceiver : MonoBehaviour
 				int missionCost1	=	MissionManager.instance.activeMissions[0].GetMissionSkipCost();
 				if(DataManager.instance.GetTotalCoins()>=missionCost1)
 				{
-					// Unlike slots 2 and 3, this slot does not call SpentCoinOnShopping.
 					DataManager.instance.adjustTotalCoins(-missionCost1);
+					DataManager.instance.SpentCoinOnShopping(missionCost1);
 					
 					GUIManager.instance.missionSceenScore.text			=	DataManager.instance.GetTotalCoins().ToString();
 					MissionManager.instance.MissionComplete(MissionManager.instance.activeMissions[0]);

@@ -135,7 +135,11 @@ public class GUIManager : MonoBehaviour {
 			break;
 		case GUIState.Missions:
 			missionSceenScore.text=DataManager.instance.GetTotalCoins().ToString();
+			MissionManager.instance.UpdateDescription();
 			MissionManager.instance.UpdateActiveMissionStatus();
+			break;
+		case GUIState.MissionComplete:
+			MissionManager.instance.AddStarsOfCompletedMissions();
 			break;
 		case GUIState.Upgrade:
 			UpgradeData.instance.ShowUpgradeData();

@@ -588,6 +588,7 @@ public class GameManager : MonoBehaviour {
   }
   public void activatePowerUp(PowerUpTypes powerUpType, bool activate) {
     if (activate) {
+      playerController.activatePowerUp(powerUpManager.getActivePowerUp(), false);
       powerUpManager.deactivatePowerUp();
       if (powerUpType == PowerUpTypes.MegaHeadStart) {
         powerUpManager.activatePowerUpHeadStart(powerUpType, DataManager.instance.GetMegaHeadStartPowerupDistance());

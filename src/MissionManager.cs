@@ -28,6 +28,7 @@ public class MissionManager : MonoBehaviour
     private DataManager dataManager;
 
     bool bAnyMissionCompletedInThisRun;
+    System.Collections.Generic.List<Mission> missionsWithoutStars = new System.Collections.Generic.List<Mission>();   //completed missions whose stars are not added yet
 
     public bool EasyMissionComplete, StandardMissionComplete, HardMissionComplete;
     bool isLanguageChange = false; //to know if user changed languages in current session to avoid extra update calls
@@ -445,6 +446,8 @@ public class MissionManager : MonoBehaviour
                 // untouched below.
                 bSame[i] = activeMissions[i].IsCompleted();
                 difficultyLevel[i] = activeMissions[i].GetMissionType();
+                if (bSame[i])
+                    missionsWithoutStars.Remove(activeMissions[i]);
             }
         }
         for (int i = 0; i < activeMissionUI.Length; i++)
@@ -530,6 +533,7 @@ public class MissionManager : MonoBehaviour
             
             // Records the final pick so the boxes after it avoid this type.
             difficultyLevel[i] = activeMissions[i].GetMissionType();        //to avoid same mission type in different boxes.
+            MissionIngameStatus[i] = activeMissions[i].IsCompleted();       //a new mission in the slot can complete in the next run
             activeMissionUI[i].title.text = Fix3dTextCS.Arabic(activeMissions[i].GetName(),activeMissionUI[i].title);
             activeMissionUI[i].description.text = Fix3dTextCS.Arabic(activeMissions[i].GetMissionNotification(),activeMissionUI[i].description);
             activeMissionUI[i].price.text = activeMissions[i].GetMissionSkipCost().ToString();
@@ -560,6 +564,7 @@ public class MissionManager : MonoBehaviour
             MissionIngameStatus[i] = activeMissions[i].IsCompleted();
         }
 
+        missionsWithoutStars.Add(mission);
         ShowNotification(mission);              //Information Notification.
         // The event carries the mission id as its action, an empty label, and a value of 0.
         GoogleAnalyticsV3.instance.LogEvent("MissionComplete", mission.GetId(), string.Empty, 0);
@@ -576,6 +581,19 @@ public class MissionManager : MonoBehaviour
         GUIManager.instance.ShowMissionNotification();
     }
 
+
+    /// <summary>
+    /// Adds the stars of the missions completed since the last mission-complete screen, once. A
+    /// skipped mission was replaced by GetNextMissions, which dropped it: its buy adds its stars.
+    /// </summary>
+    public void AddStarsOfCompletedMissions()
+    {
+        foreach (Mission mission in missionsWithoutStars)
+        {
+            DataManager.instance.UpdateStarCount(mission.GetNumberOfStars());
+        }
+        missionsWithoutStars.Clear();
+    }
 
     public float getScoreMultiplier()
     {
@@ -613,6 +631,7 @@ public class MissionManager : MonoBehaviour
             else
             {
                 activeMissionUI[i].price.text = activeMissions[i].GetMissionSkipCost().ToString();       //Re-teplacing Mission cost
+                activeMissionUI[i].description.text = Fix3dTextCS.Arabic(activeMissions[i].GetMissioneDescription(), activeMissionUI[i].description);
             }
         }
     }

@@ -95,6 +95,10 @@ public class PlayerController : MonoBehaviour {
 			speedFactor = activate ? powerUpSpeedFactor : 1f;
 			playerAnimation.setRunSpeed(speedFactor, 1);
 			break;
+		case PowerUpTypes.CoinMagnet:
+			GameManager.instance.isCoinMagnetActivated = activate;
+			transform.FindChild("CoinMagnetTrigger").gameObject.SetActive(activate);
+			break;
 		case PowerUpTypes.Revive:
 			if (activate)
 				blinking = true;
@@ -148,9 +152,25 @@ public class PlayerController : MonoBehaviour {
 			case PowerUpTypes.SpeedIncrease:
 				dataManager.SetNumOfSpeedPowerUpsCollectedForMission(dataManager.GetNumOfSpeedPowerUpsCollectedForMission() + 1);
 				break;
+			case PowerUpTypes.CoinMagnet:
+				dataManager.SetNumOfMagnetPowerUpsCollectedForMission(dataManager.GetNumOfMagnetPowerUpsCollectedForMission() + 1);
+				break;
 			}
 			gameManager.activatePowerUp(powerUpType, true);
 			other.gameObject.SetActive(false);
+		} else if (other.tag == "ObstaclePassed") {
+			// the trigger past an obstacle that the player cleared, named as the obstacle
+			string obstacleName = other.name.ToLower();
+			if (obstacleName.Contains("taxi"))
+				dataManager.SetTaxiJumpCount(dataManager.TaxiJumpCount + 1);
+			else if (obstacleName.Contains("car"))
+				dataManager.SetJumpCarCount(dataManager.GetJumpCarCount() + 1);
+			else if (obstacleName.Contains("pipe"))
+				dataManager.SetSlidePipeCount(dataManager.GetSlidePipeCount() + 1);
+			else if (obstacleName.Contains("signal"))
+				dataManager.SetSignalAvoidedCount(dataManager.GetSignalAvoidedCount() + 1);
+			else if (obstacleName.Contains("manhole"))
+				dataManager.SetManholeStrafeCount(dataManager.GetManholeStrafeCount() + 1);
 		} else {
 			// a daily challenge letter counts when it is the next one of the word
 			int index = System.Array.IndexOf(gameManager.DailyChallengeWordGO, other.gameObject);

@@ -1,4 +1,6 @@
 public enum PowerUpTypes {
+  // upgrade item 0, before the items 1-3 that follow
+  CoinMagnet = -1,
   DoubleCoin,
   Invincibility,
   SpeedIncrease,

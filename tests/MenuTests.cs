@@ -184,6 +184,7 @@ public class MenuTests
 		game.Run("click MissionCompletionNextButton");
 		Assert.True(Gui.badgeUnlockPanel.activeSelf);
 		Assert.True(has[badge]());
+		Assert.True(AchievementManager.instance.achievements[badge].IsCompleted());
 		game.Run("click BadgeUnlockNext");
 		Assert.True(Gui.endGamePanel.activeSelf);
 		Gui.showGUI(GUIState.MissionComplete);

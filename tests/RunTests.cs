@@ -73,6 +73,73 @@ public class RunTests
 		game.Run("wait 1");
 		Assert.InRange(Data.score - score, 29, 31);
 		Assert.Equal(1, Data.GetNumOfSpeedPowerUpsCollectedForMission());
+		// replaced by another power-up, the speed ends as an expired one does
+		game.Run("megacoin");
+		score = Data.score;
+		game.Run("wait 1");
+		Assert.InRange(Data.score - score, 9, 11);
+	}
+
+	[Fact]
+	public void TheMagnetCountsForItsMissionsAndPullsForItsUpgradedLength()
+	{
+		var game = new Game();
+		Data.SetUpgradeLevel("Magnet", 1);
+		game.Run("click PlaceholderTutorial", "wait 5", "powerup CoinMagnet");
+		var trigger = PlayerController.instance.transform.FindChild("CoinMagnetTrigger").gameObject;
+		Assert.Equal(1, Data.GetNumOfMagnetPowerUpsCollectedForMission());
+		Assert.True(Manager.isCoinMagnetActivated && trigger.activeSelf);
+		Assert.Contains("PowerUpName=CoinMagnet", game.Run("show"));
+		game.Run("wait 11");
+		Assert.True(Manager.isCoinMagnetActivated);
+		game.Run("wait 1.5");
+		Assert.False(Manager.isCoinMagnetActivated || trigger.activeSelf);
+		Assert.DoesNotContain("PowerUpName", game.Run("show"));
+	}
+
+	[Fact]
+	public void ObstaclesClearedCountForTheirMissions()
+	{
+		var game = Running("pass 5_MovingTaxi(Clone)", "pass 5_MovingTaxi(Clone)", "pass 5_MovingTaxi(Clone)", "pass 5_MovingTaxi(Clone)");
+		var taxis = MissionManager.instance.activeMissions[0];
+		Assert.Equal("Jump_Taxi_5", taxis.GetId());
+		Assert.False(taxis.IsCompleted());
+		game.Run("pass 5_MovingTaxi(Clone)", "pass 13_PassatCar(Clone)", "pass 7_Pipe(Clone)", "pass 9_Signal(Clone)", "pass 8_ManholeLeft(Clone)");
+		Assert.True(taxis.IsCompleted());
+		Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { Data.GetJumpCarCount(), Data.GetSlidePipeCount(), Data.GetSignalAvoidedCount(), Data.GetManholeStrafeCount() });
+	}
+
+	[Fact]
+	public void AMissionFinishedInARunPaysItsStarsOnceTowardTheLevelUp()
+	{
+		var game = new Game();
+		Data.SetRatePanelStatus(true);
+		Data.adjustTotalCoins(500);
+		game.Run("click Missions", "click BuyMission1", "click BackFromMissions", "click PlaceholderTutorial", "wait 5");
+		Assert.Equal(1, Data.GetStarCount());
+		for (int i = 0; i < 10; i++) game.Run("megacoin");
+		game.Run(Taxi, "wait 4");
+		// the skipped mission's star and the 3 of "Collect 1000 coins", each once
+		Assert.True(GUIManager.instance.missionCompletePanel.activeSelf);
+		Assert.Equal(4, Data.GetStarCount());
+		GUIManager.instance.showGUI(GUIState.MissionComplete);
+		Assert.Equal(4, Data.GetStarCount());
+		Assert.Contains("BonusCoins=250", game.Run("click MissionCompletionNextButton", "show"));
+		game.Run("click LevelUpCollect");
+		Assert.Equal(1, Data.GetProgressionLevel());
+	}
+
+	[Fact]
+	public void AMissionPutInASlotBySkippingCanBeFinishedByPlay()
+	{
+		var game = new Game();
+		Data.adjustTotalCoins(1000);
+		game.Run("click Missions", "click BuyMission1", "click BuyMission1", "click BackFromMissions");
+		var megaCoins = MissionManager.instance.activeMissions[0];
+		Assert.Equal("Collect_MegaCoin_1", megaCoins.GetId());
+		game.Run("click PlaceholderTutorial", "wait 5", "megacoin");
+		Assert.True(megaCoins.IsCompleted());
+		Assert.StartsWith("Collect 1 mega coins", GUIManager.instance.missionNotificationText.text);
 	}
 
 	[Theory]

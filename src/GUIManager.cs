@@ -390,7 +390,6 @@ public class GUIManager : MonoBehaviour {
 	public UILabel nextFriendScore;
 	System.Collections.Generic.List<string> friendsName = new System.Collections.Generic.List<string>();
 	System.Collections.Generic.List<long> friendsScore = new System.Collections.Generic.List<long>();
-	Coroutine weeklyChallengeLoading;
 	// social
 	public void ShowFacebookPopUp()
 	{
@@ -426,14 +425,9 @@ public class GUIManager : MonoBehaviour {
 		activateObject(leaderboardPanel,false);
 		ToggleMainMenuPanel(true);
 	}
-	// A new fetch replaces one still running, which would read the new fetch's parsing flag.
 	public void ShowWeeklyChallengeScreen()
 	{
-		if(weeklyChallengeLoading!=null)
-		{
-			StopCoroutine(weeklyChallengeLoading);
-		}
-		weeklyChallengeLoading=StartCoroutine(LoadWeeklyChallengeScreen());
+		StartCoroutine(LoadWeeklyChallengeScreen());
 	}
 	IEnumerator LoadWeeklyChallengeScreen()
 	{
@@ -489,10 +483,6 @@ public class GUIManager : MonoBehaviour {
 		friendsName.Clear();
 		friendsScore.Clear();
 		System.Collections.Generic.Dictionary<string,object> data = MiniJSON.Json.Deserialize(json) as System.Collections.Generic.Dictionary<string,object>;
-		if(data==null || !data.ContainsKey("friendsPoints"))
-		{
-			return;
-		}
 		foreach(System.Collections.Generic.Dictionary<string,object> friend in (System.Collections.Generic.List<object>)data["friendsPoints"])
 		{
 			if(friend["id"].ToString()!=PlayerPrefs.GetFloat("PlayerID",0).ToString())

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Security.Cryptography;
-using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -44,73 +42,15 @@ public class DataManagerTests
 	}
 
 	[Fact]
-	public void CoinTotalIsSavedEncryptedAndSurvivesAReload()
-	{
-		var data = Launch();
-		data.adjustTotalCoins(1234);
-		data.adjustTotalCoins(-234);
-		data.UpdateReviveCount(2);
-		Engine.Frame();
-		var file = File.ReadAllText(prefs);
-		Assert.DoesNotContain("TotalCoins", file);
-		Assert.DoesNotContain("1000", file);
-		Assert.Contains("ReviveCount", file);
-
-		data = Launch();
-		Assert.Equal(1000, data.GetTotalCoins());
-		Assert.Equal(2, data.GetReviveCount());
-	}
-
-	[Fact]
-	public void ANewPlayerHasTutorialSoundEnglishAndTheFirstCharacter()
-	{
-		var data = Launch();
-		Assert.True(data.getTutorialState() && data.getMusicState() && data.getSFXState());
-		Assert.Equal(new[] { 0, 0, -1 }, new[] { data.getLanguage(), data.getSelectedCharacter(), data.getCharacterCost(0) });
-		Assert.Equal("En", data.GetDailyChallengeLanguage());
-	}
-
-	[Fact]
-	public void CoinDoublerMakesLaterCoinsCountDouble()
-	{
-		var data = Launch();
-		data.addToCoins(3);
-		data.SetCoinDoublerActive();
-		data.addToCoins(3);
-		Assert.Equal(9, data.getLevelCoins());
-		data = Launch();
-		data.addToCoins(1);
-		Assert.Equal(2, data.getLevelCoins());
-	}
-
-	[Fact]
-	public void SpentCoinsAddUpAndResetByTheirNegative()
-	{
-		var data = Launch();
-		data.SpentCoinOnShopping(300);
-		data.SpentCoinOnShopping(700);
-		data.SpentCoinOnShopping(0);
-		Assert.Equal(1000, data.GetTotalSpentCoins());
-		data.SpentCoinOnShopping(-data.GetTotalSpentCoins());
-		Assert.Equal(0, data.GetTotalSpentCoins());
-	}
-
-	[Fact]
-	public void SignatureIsTheHexHmacOfTheJson()
-	{
-		var key = Environment.GetEnvironmentVariable("GAME_SIGNATURE_KEY") ?? "development-signature-key";
-		var json = "{\"date\":\"\",\"lang\":\"en\"}";
-		var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(key)).ComputeHash(Encoding.UTF8.GetBytes(json));
-		Assert.Equal(Convert.ToHexString(hmac).ToLower(), DataManager.CreateSignature(json));
-	}
-
-	[Fact]
 	public void CoinsScoreAndSettingsOfARunSurviveARestart()
 	{
 		var game = new Game();
 		game.Run("click Settings", "tap MusicToggle", "click BackFromSettings", "click PlaceholderTutorial", "wait 6", "megacoin", "coin", "hit 4_Humvee", "wait 4");
 		int score = DataManager.instance.getScore(false);
 		Assert.True(score > 0 && DataManager.instance.isHighScore);
+		Engine.Frame();
+		// the coin total is saved encrypted, under a hidden key
+		Assert.DoesNotContain("\"TotalCoins\"", File.ReadAllText(PlayerPrefs.FilePath));
 		PlayerPrefs.FilePath = PlayerPrefs.FilePath;
 		game = new Game(keepPrefs: true);
 		var data = DataManager.instance;

@@ -20,6 +20,9 @@ public class Game
 	{
 		Debug.quiet = true;
 		FreshStatics();
+		// No request goes to the addresses written in the code: the server setting points at this
+		// machine (at the server stand-in where a test starts one).
+		if (WWW.server == null) WWW.server = "http://127.0.0.1:9";
 		if (!keepPrefs) PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
 		host = new GameHost(output);
 		host.Start();

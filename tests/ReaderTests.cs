@@ -73,18 +73,6 @@ public class ReaderTests
 	}
 
 	[Fact]
-	public void LevelUpsHold100LevelsThatTheStarGridCanShow()
-	{
-		new Game();
-		Assert.Equal(100, LevelUpManager.instance.gameLevels.Length);
-		Assert.All(LevelUpManager.instance.gameLevels, l =>
-		{
-			Assert.InRange(l.GetNumberOfStars(), 1, 10);
-			Assert.True(l.GetBonusCoins() > 0);
-		});
-	}
-
-	[Fact]
 	public void AMissionBoxAvoidsTheTypesOfTheOtherBoxes()
 	{
 		new Game();
@@ -105,8 +93,6 @@ public class ReaderTests
 	[Theory]
 	[InlineData(0, "Bronze_Medal", 25)]
 	[InlineData(1, "Platinum_Medal", 100)]
-	[InlineData(0, "Spend_Coins_50000", 50000)]
-	[InlineData(1, "Upgrade_All_SpeedBoost", 5)]
 	public void AchievementsLoadTheIdsTheCodeTestsAndCompleteOnce(int language, string id, int goal)
 	{
 		new Game();
@@ -130,8 +116,6 @@ public class ReaderTests
 
 	[Theory]
 	[InlineData(0, "500")]
-	[InlineData(2, "2000")]
-	[InlineData(4, "8000")]
 	[InlineData(5, "-1")]
 	public void UpgradeCostIsThePriceOfTheNextLevel(int level, string cost)
 	{

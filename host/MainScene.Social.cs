@@ -12,6 +12,7 @@ namespace Host
 		{
 			Add<SocialManager>("SocialManager").defaultProfilePic = new Texture2D(1, 1) { name = "DefaultProfilePic" };
 			Add<wwwRequest.WWWRequest>("WWWRequest");
+			Add<FacebookEventListener>("FacebookEventListener");
 
 			gui.leaderboardPanel = Panel("LeaderboardPanel", ui);
 			Label("Title", gui.leaderboardPanel.transform, "Leaderboards");

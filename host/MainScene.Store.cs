@@ -77,7 +77,7 @@ namespace Host
 			var cloths = gui.storeClothsPanel = Panel("StoreCloths", store.transform);
 			var tabs = cloths.AddComponent<CharacterCustomization>();
 			view.shirtsButton = Tagged(Button(ClickType.ShowShirts, cloths.transform, "ShirtsButton").gameObject);
-			Button(ClickType.ShowPants, cloths.transform, "PantsButton");
+			view.pantsButton = Tagged(Button(ClickType.ShowPants, cloths.transform, "PantsButton").gameObject);
 			view.shoesButton = Tagged(Button(ClickType.ShowShoes, cloths.transform, "ShoesButton").gameObject);
 			view.shirtTiles = Add<ShowSelectedShirt>("ShowSelectedShirt", cloths.transform);
 			view.pantTiles = Add<ShowSelectedPant>("ShowSelectedPant", cloths.transform, false);
@@ -88,17 +88,23 @@ namespace Host
 			int[] shirtTypes = { 0, 0, 0, 1, 1, 2, 2, 3, 3, 3, 4, 5, 5 };
 			for (int i = 1; i <= 13; i++)
 			{
-				var shirt = Tile("Shirt_" + i, view.shirtTiles.transform, true).AddComponent<ShirtSelect>();
+				var shirt = Tile("Shirt_" + i, view.shirtTiles.transform).AddComponent<ShirtSelect>();
 				shirt.Shirt_ID = (_ShirtID) i;
 				shirt.Shirt_Color = (_ShirtColor) (i - 1);
 				shirt.Shirt_Type = (_Shirts) shirtTypes[i - 1];
 			}
+			int[] pantTypes = { 0, 0, 1, 1, 2, 2, 3, 4 };
 			for (int i = 1; i <= 8; i++)
-				Tile("Pant_" + i, view.pantTiles.transform, false).AddComponent<PantSelect>().Pant_ID = (_PantID) i;
+			{
+				var pant = Tile("Pant_" + i, view.pantTiles.transform).AddComponent<PantSelect>();
+				pant.Pant_ID = (_PantID) i;
+				pant.Pant_Type = pantTypes[i - 1];
+				pant.Pant_Color = i - 1;
+			}
 			string[] shoeDes = { "Default_Shoes", "Shoes_Blue_Gray", "Shoes_Yellow_Maroon", "Shoes_Blue_Denim" };
 			for (int i = 1; i <= 4; i++)
 			{
-				var shoe = Tile("Shoe_" + i, view.shoeTiles.transform, true).AddComponent<ShoeSelect>();
+				var shoe = Tile("Shoe_" + i, view.shoeTiles.transform).AddComponent<ShoeSelect>();
 				shoe.shoe_ID = (_ShoeID) i;
 				shoe.shoe_Color = (_ShoeColor) (i - 1);
 				shoe.shoeDes = shoeDes[i - 1];
@@ -114,7 +120,7 @@ namespace Host
 			for (int i = 0; i < 3; i++) Obj("Character" + i, grid.transform);
 			grid.AddComponent<UICenterOnChild>().centeredObject = grid.transform.GetChild(0).gameObject;
 			grid.AddComponent<ScrollViewDelegate>().price = Label("CharacterPrice", secretBox.transform);
-			var skins = Button(ClickType.Character, secretBox.transform).gameObject.AddComponent<AddCharacterMaterial>();
+			var skins = view.characterSkins = Button(ClickType.Character, secretBox.transform).gameObject.AddComponent<AddCharacterMaterial>();
 			skins.characterMaterial = body;
 			skins.characterTextures = new Texture[] { new Texture { name = "Character0" }, new Texture { name = "Character1" }, new Texture { name = "Character2" } };
 
@@ -207,13 +213,13 @@ namespace Host
 		}
 
 		/// <summary>A clothes tile: its sprite, the tick (owned) and glow (worn), and a price tag.</summary>
-		static GameObject Tile(string name, Transform parent, bool priced)
+		static GameObject Tile(string name, Transform parent)
 		{
 			var tile = Obj(name, parent);
 			tile.AddComponent<UISprite>().spriteName = name.ToLower();
 			Obj("Tick", tile.transform, false);
 			Obj("Glow", tile.transform, false);
-			if (priced) Label("Label", Obj("PriceLabel", tile.transform).transform);
+			Label("Label", Obj("PriceLabel", tile.transform).transform);
 			return tile;
 		}
 	}

@@ -3,8 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The store's preview of the clothes on the store character. The pieces worn are kept in the
 /// PlayerPrefs keys GameCostume and the tiles read (CurrentAppliedShirt/Pant/Shoes, ShirtNum,
-/// PantNum, ShoeMatNum, CurrentShirtDes, CurrentShoestDes); the prices of the unbought pieces picked
-/// add up in totalcost until they are bought or the preview is taken off.
+/// PantNum, ShoeMatNum, CurrentShirtDes, CurrentPantDes, CurrentShoestDes); the prices of the
+/// unbought pieces picked add up in totalcost until they are bought or the preview is taken off.
 /// </summary>
 public class StoreViewCustomCharacter : MonoBehaviour {
 	public static StoreViewCustomCharacter instance;
@@ -16,20 +16,24 @@ public class StoreViewCustomCharacter : MonoBehaviour {
 	public Material[] _Shoematerials;
 	public GameObject storeCharacter;
 	public GameObject shirtsButton;
+	public GameObject pantsButton;
 	public GameObject shoesButton;
 	public GameObject storeClothPriceBG;
 	public ShowSelectedShirt shirtTiles;
 	public ShowSelectedPant pantTiles;
 	public ShowSelectedShoes shoeTiles;
+	// The character button, whose material shows the selected character.
+	public AddCharacterMaterial characterSkins;
 	public int totalcost;
 
 	GameCostume costume;
 	// The prices registered by the last pick, -1 when it adds nothing.
 	int shirtPrice = -1;
+	int pantPrice = -1;
 	int shoePrice = -1;
 	// The last owned outfit, which SetOriginalCostume puts back.
 	int ownedShirt, ownedShirtNum, ownedShirtMat, ownedPant, ownedPantNum, ownedPantMat, ownedShoes, ownedShoeMat;
-	string ownedShirtDes, ownedShoesDes;
+	string ownedShirtDes, ownedPantDes, ownedShoesDes;
 
 	void Awake(){
 		instance = this;
@@ -102,6 +106,7 @@ public class StoreViewCustomCharacter : MonoBehaviour {
 			ownedPant = id;
 			ownedPantNum = PlayerPrefs.GetInt ("PantNum");
 			ownedPantMat = PlayerPrefs.GetInt ("PantMatNum");
+			ownedPantDes = PlayerPrefs.GetString ("CurrentPantDes");
 		}
 	}
 
@@ -118,12 +123,20 @@ public class StoreViewCustomCharacter : MonoBehaviour {
 		PlayerPrefs.SetString ("CurrentShirtDes", des);
 	}
 
+	public void SetCurrentPantDes(string des){
+		PlayerPrefs.SetString ("CurrentPantDes", des);
+	}
+
 	public void SetCurrentShoesDes(string des){
 		PlayerPrefs.SetString ("CurrentShoestDes", des);
 	}
 
-	// n is 1-based over StoreData's customization entries: shirts 4-13, shoes 22-24.
+	// n is 1-based over StoreData's customization entries: shirts 4-13, pants 14-21, shoes 22-24.
 	public int GetShirtPrice(int n){
+		return StoreData.instance.customizationData [n - 1].getPrice ();
+	}
+
+	public int GetPantPrice(int n){
 		return StoreData.instance.customizationData [n - 1].getPrice ();
 	}
 
@@ -134,6 +147,11 @@ public class StoreViewCustomCharacter : MonoBehaviour {
 	public int SetShirtPrice(int n){
 		shirtPrice = n == -1 ? -1 : GetShirtPrice (n);
 		return shirtPrice;
+	}
+
+	public int SetPantPrice(int n){
+		pantPrice = n == -1 ? -1 : GetPantPrice (n);
+		return pantPrice;
 	}
 
 	public int SetSoePrice(int n){
@@ -151,10 +169,14 @@ public class StoreViewCustomCharacter : MonoBehaviour {
 		if (shirtPrice != -1) {
 			totalcost += shirtPrice;
 		}
+		if (pantPrice != -1) {
+			totalcost += pantPrice;
+		}
 		if (shoePrice != -1) {
 			totalcost += shoePrice;
 		}
 		shirtPrice = -1;
+		pantPrice = -1;
 		shoePrice = -1;
 	}
 
@@ -162,8 +184,10 @@ public class StoreViewCustomCharacter : MonoBehaviour {
 	public void ResetConstimeCosts(){
 		totalcost = 0;
 		shirtPrice = -1;
+		pantPrice = -1;
 		shoePrice = -1;
 		shirtsButton.transform.FindChild ("Tag").gameObject.SetActive (false);
+		pantsButton.transform.FindChild ("Tag").gameObject.SetActive (false);
 		shoesButton.transform.FindChild ("Tag").gameObject.SetActive (false);
 	}
 
@@ -183,6 +207,7 @@ public class StoreViewCustomCharacter : MonoBehaviour {
 		SetCharacterShirt (ownedShirtNum);
 		SetShirtMaterial (ownedShirtMat);
 		SetCurrentAppliedShirt (ownedShirt);
+		SetCurrentPantDes (ownedPantDes);
 		SetCharacterPant (ownedPantNum);
 		SetPantMaterial (ownedPantMat);
 		SetCurrentAppliedPant (ownedPant);
@@ -196,7 +221,8 @@ public class StoreViewCustomCharacter : MonoBehaviour {
 
 	/// <summary>
 	/// The first time, the free pieces (ID1 of each) are owned and worn. Every call then takes the
-	/// materials of the pieces worn and dresses the store character in them.
+	/// materials of the pieces worn and dresses the store character in them, and puts the selected
+	/// character's look on.
 	/// </summary>
 	public void SetMatFirstTime(){
 		if (PlayerPrefs.GetInt ("MatFirstTime", 0) == 0) {
@@ -216,6 +242,7 @@ public class StoreViewCustomCharacter : MonoBehaviour {
 		SetCurrentAppliedPant (GetCurrentAppliedPant ());
 		SetCharacterShoe (PlayerPrefs.GetInt ("ShoeMatNum"));
 		SetCurrentShoes (GetCurrentAppliedShoes ());
+		characterSkins.SetCharacterMaterial (DataManager.instance.getSelectedCharacter ());
 	}
 
 	// No full costume is offered (Full_DressSelect holds none), so the pieces always show.

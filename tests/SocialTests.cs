@@ -194,4 +194,18 @@ public class SocialTests : IDisposable
 		Assert.False(Shown(GUIManager.instance.weeklyChallengePanel));
 		Assert.False(Shown(GUIManager.instance.loadingPanel));
 	}
+
+	[Fact]
+	public void SigningInFromTheAchievementsScreenAsksToPublishThenAnAchievementIsPostedForThePlayer()
+	{
+		var game = new Game();
+		game.Run("click MainMemuLeft", "click FBAchv", "click AchievementsFBYes");
+		Assert.Contains("publish_actions", FacebookCombo.getSessionPermissions());
+		Assert.False(FacebookEventListener.isLoginFromAchievements);
+		DataManager.instance.SpentCoinOnShopping(23500);
+		DataManager.instance.adjustTotalCoins(1500);
+		Facebook.instance.posted.Clear();
+		game.Run("click BackFromAchievements", "click BackFromMainMenuLeft", "click Store", "store BuyMegaHeadStart");
+		Assert.Equal(new[] { "POST " + FacebookCombo.userId + "/achievements" }, Facebook.instance.posted);
+	}
 }

@@ -176,4 +176,31 @@ public class StoreTests
 		Assert.True(GUIManager.instance.buyMoreCoinsPopup.activeSelf);
 		Assert.Empty(Engine.errors);
 	}
+
+	[Fact]
+	public void APantIsPricedAddedToTheTotalBoughtAndStillWornInTheRunAfterARestart()
+	{
+		var game = Rich(1250);
+		game.Run("click Store", "click StoreClothes", "click ShowPants", "tap Pant_2", "tap Pant_3", "click ShowShoes", "tap Shoe_2");
+		Assert.Equal("750", Tag(View.pantsButton));
+		Assert.Equal("1250", StoreData.instance.clothesPriceLabel.text);
+		game.Run("click BuyNowInsideShop");
+		Assert.Equal(0, Coins);
+		Assert.Equal(new[] { 0, 1 }, new[] { PlayerPrefs.GetInt("PantBought_2"), PlayerPrefs.GetInt("PantBought_3") });
+		game = new Game(true);
+		game.Run("click PlaceholderTutorial", "wait 6");
+		var pant = Game.Find("StoreCharacter(Clone)").transform.Find("Pant_1");
+		Assert.True(pant.gameObject.activeSelf);
+		Assert.Equal("Pant2", pant.GetComponent<Renderer>().material.mainTexture.name);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void TheSelectedCharactersLookIsOnAfterARestart()
+	{
+		var game = Rich(25000);
+		game.Run("click Store", "click StoreSecrectBox", "drag CharacterScrollView Character1", "click Character", "drag CharacterScrollView Character1", "click Character");
+		new Game(true);
+		Assert.Equal("Character1", Game.Find("StoreCharacter(Clone)").GetComponent<Renderer>().material.mainTexture.name);
+	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for the social sign-in plug-in SDK (FacebookCombo, Facebook, Prime31.HTTPVerb): plain.
-// A login makes a local session with a token and the asked permissions; there is no real account.
+// A login makes a local session with a token and the asked permissions, and raises sessionOpenedEvent;
+// there is no real account.
 // getMe answers the signed-in test user; posts and dialogs are printed. The token names its user
 // ("id|name|session"), so the server stand-in can tell who signed in, as the real server asks the
 // social network.
@@ -26,6 +27,7 @@ public static class FacebookCombo
 	static readonly List<object> permissions = new List<object>();
 	public static string userId = "100001";
 	public static string userName = "Test Player";
+	public static event Action sessionOpenedEvent;
 
 	public static void init() { }
 
@@ -35,6 +37,7 @@ public static class FacebookCombo
 		permissions.Clear();
 		permissions.AddRange(asked);
 		Console.WriteLine("[sign-in] session opened for " + userName + " with " + string.Join(",", asked));
+		if (sessionOpenedEvent != null) sessionOpenedEvent();
 	}
 
 	public static void reauthorizeWithPublishPermissions(string[] asked, FacebookSessionDefaultAudience audience)

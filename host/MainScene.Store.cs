@@ -183,10 +183,6 @@ namespace Host
 			}
 		}
 
-		static void WireStore()
-		{
-		}
-
 		static Material[] Materials(string prefix, int count)
 		{
 			var materials = new Material[count];

@@ -36,7 +36,6 @@ namespace Host
 			WireData();
 			WireMenus();
 			WireRun();
-			WireStore();
 			WireSocial();
 		}
 	}

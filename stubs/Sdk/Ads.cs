@@ -7,8 +7,7 @@ using UnityEngine;
 
 public static class AdBuddizBinding
 {
-	public static int shown;
-	public static void ShowAd() { shown++; }
+	public static void ShowAd() { }
 }
 
 public class AdColonyManager

@@ -5,26 +5,19 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class IAPProduct
-{
-	public string productId;
-	public string title;
-	public string price;
-	public string description;
-}
+public class IAPProduct { }
 
 public static class IAP
 {
 	/// <summary>For tests only: makes purchases succeed. Nothing in the game or host sets it.</summary>
 	public static bool purchasesSucceedForTests;
-	public static string key;
 
-	public static void init(string androidPublicKey) { key = androidPublicKey; }
+	public static void init(string androidPublicKey) { }
 
 	public static void requestProductData(string[] iosProductIdentifiers, string[] androidSkus, Action<List<IAPProduct>> completionHandler)
 	{
 		var list = new List<IAPProduct>();
-		foreach (var sku in androidSkus) list.Add(new IAPProduct { productId = sku, title = sku });
+		foreach (var sku in androidSkus) list.Add(new IAPProduct());
 		completionHandler(list);
 	}
 

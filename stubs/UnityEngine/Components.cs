@@ -56,7 +56,6 @@ namespace UnityEngine
 		public bool enabled = true;
 		private Material sharedMaterial;
 		public Material material { get { return sharedMaterial ?? (sharedMaterial = new Material()); } set { sharedMaterial = value; } }
-		public Material[] materials = new Material[0];
 	}
 
 	public class MeshRenderer : Renderer { }

@@ -25,6 +25,7 @@ namespace Host
 			commands["tap"] = arg => Press(GameObject.Find(arg), "object " + arg);
 			commands["wait"] = arg => Wait(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
 			commands["offline"] = arg => { Application.online = arg != "on"; output.WriteLine("network " + (Application.online ? "on" : "off")); };
+			commands["type"] = Type;
 			commands["show"] = arg => Show();
 			commands["quit"] = arg => { Quit = true; };
 			RunCommands.Register(this);
@@ -39,6 +40,8 @@ namespace Host
 		public void Start()
 		{
 			Engine.Reset();
+			// The setting START_OFFLINE=1 starts the device without a network.
+			Application.online = Environment.GetEnvironmentVariable("START_OFFLINE") != "1";
 			Engine.scenes[MainScene.Name] = MainScene.Build;
 			Engine.LoadScene(SplashScene.Name, SplashScene.Build);
 			for (int i = 0; i < 60 * FramesPerSecond && Engine.loadedScene != MainScene.Name; i++) Engine.Frame();
@@ -87,7 +90,17 @@ namespace Host
 			Wait(PressSeconds);
 		}
 
-		/// <summary>Prints the active panels with the texts of their active labels.</summary>
+		/// <summary>`type <label> <text>`: the text typed into a label on screen, as the keyboard would.</summary>
+		void Type(string arg)
+		{
+			var parts = arg.Split(new[] { ' ' }, 2);
+			var label = GameObject.Find(parts[0])?.GetComponent<UILabel>();
+			if (label == null) output.WriteLine("label " + parts[0] + " is not on screen");
+			else label.text = parts.Length > 1 ? parts[1] : "";
+		}
+
+		/// <summary>Prints the active panels with the texts of their active labels and their toggles that
+		/// are on, then what the scripts' OnGUI drew.</summary>
 		public void Show()
 		{
 			foreach (var root in Engine.Roots())
@@ -96,8 +109,11 @@ namespace Host
 					var labels = panel.GetComponentsInChildren<UILabel>()
 						.Where(l => NGUITools.FindInParents<UIPanel>(l.gameObject) == panel && !string.IsNullOrEmpty(l.text))
 						.Select(l => l.name + "=" + l.text);
-					output.WriteLine("[" + panel.name + "] " + string.Join(" | ", labels));
+					var toggles = panel.GetComponentsInChildren<UIToggle>()
+						.Where(t => NGUITools.FindInParents<UIPanel>(t.gameObject) == panel && t.value).Select(t => t.name + "=on");
+					output.WriteLine("[" + panel.name + "] " + string.Join(" | ", labels.Concat(toggles)));
 				}
+			if (GUI.drawn.Count > 0) output.WriteLine("[GUI] " + string.Join(" | ", GUI.drawn));
 		}
 	}
 }

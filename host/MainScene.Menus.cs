@@ -67,7 +67,7 @@ namespace Host
 			MenuButtons(levelNext, ClickType.LevelNextNext);
 			MenuButtons(gui.badgeUnlockPanel = MenuScreen("BadgeUnlock", "Badge Unlocked"), ClickType.BadgeUnlockNext);
 
-			// Settings: the toggles call the receiver as their On Value Change event would.
+			// Settings: each toggle's On Value Change calls the receiver.
 			var settings = gui.settingsPanel = MenuScreen("Settings", null);
 			var receiver = settings.AddComponent<SettingsEventReceiver>();
 			receiver.Settings_Label = MenuText("Title", settings.transform, "Settings", "الإعدادات");
@@ -197,10 +197,11 @@ namespace Host
 
 		static UIToggle MenuToggle(string name, GameObject parent, MonoBehaviour target, string method, int group)
 		{
-			var go = MenuEvent(Obj(name, parent.transform), target, method);
+			var go = Obj(name, parent.transform);
 			go.AddComponent<UISprite>();
 			var toggle = go.AddComponent<UIToggle>();
 			toggle.group = group;
+			toggle.onChange = () => Engine.Call(target, method);
 			return toggle;
 		}
 
@@ -213,10 +214,7 @@ namespace Host
 		}
 	}
 
-	/// <summary>
-	/// The UI plug-in's On Click / On Value Change event as the inspector wires it: a press turns a
-	/// toggle (a grouped one on, the others of its group off) and calls the target's method.
-	/// </summary>
+	/// <summary>The UI plug-in's On Click event as the inspector wires it: a press calls the target's method.</summary>
 	public class InspectorEvent : MonoBehaviour
 	{
 		public MonoBehaviour target;
@@ -224,15 +222,6 @@ namespace Host
 
 		void OnClick()
 		{
-			var toggle = GetComponent<UIToggle>();
-			if (toggle != null && toggle.group != 0)
-			{
-				foreach (var root in Engine.Roots())
-					foreach (var other in root.GetComponentsInChildren<UIToggle>(true))
-						if (other.group == toggle.group) other.value = false;
-				toggle.value = true;
-			}
-			else if (toggle != null) toggle.value = !toggle.value;
 			Engine.Call(target, method);
 		}
 	}

@@ -134,7 +134,8 @@ namespace Host
 				{
 					Title = Label("Upgrade" + (i + 1) + "Title", row),
 					Description = Label("Upgrade" + (i + 1) + "Description", row),
-					Price = Label("Upgrade" + (i + 1) + "Price", row),
+					// The price is on the buy button, so it goes with the button at the top level.
+					Price = Label("Upgrade" + (i + 1) + "Price", buy.transform),
 					Grid = levels,
 					buyButton = buy.GetComponent<UIButton>(),
 				};

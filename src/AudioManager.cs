@@ -12,6 +12,7 @@ public class AudioManager : MonoBehaviour {
 	}
 
 	void Start() {
+		soundEffectsVolume = DataManager.instance.getSFXState() ? 1f : 0f;
 		if (DataManager.instance.getMusicState())
 			playBackgroundMusic(true, backgroundMusic_Menu);
 	}

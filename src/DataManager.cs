@@ -208,8 +208,9 @@ public class DataManager : MonoBehaviour {
 	public int getLanguage() { return PlayerPrefs.GetInt("Language"); }
 	public void setLanguage(int language) { PlayerPrefs.SetInt("Language", language); }
 	// daily challenge
-	public string GetActiveDailyChallengeDate() { return PlayerPrefs.GetString("DailyChallengeDate"); }
-	public void SetActiveDailyChallengeDate(string date) { PlayerPrefs.SetString("DailyChallengeDate", date); }
+	/// <summary>The date the word was fetched, kept per language: a start in the other language fetches its word.</summary>
+	public string GetActiveDailyChallengeDate() { return PlayerPrefs.GetString("DailyChallengeDate_" + GetDailyChallengeLanguage()); }
+	public void SetActiveDailyChallengeDate(string date) { PlayerPrefs.SetString("DailyChallengeDate_" + GetDailyChallengeLanguage(), date); }
 	public string GetActiveDailyChallengeWord_En() { return PlayerPrefs.GetString("DailyChallengeWord_En"); }
 	public void SetActiveDailyChallengeWord_En(string word) { PlayerPrefs.SetString("DailyChallengeWord_En", word); }
 	public string GetActiveDailyChallengeWord_Ar() { return PlayerPrefs.GetString("DailyChallengeWord_Ar"); }

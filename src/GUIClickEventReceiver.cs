@@ -1078,20 +1078,7 @@ public class GUIClickEventReceiver : MonoBehaviour
 					LapPercentage.instance.ShowNotification();
 					break;
 				case ClickType.Feedback_Text_ok:
-					// responseStatus chooses which confirmation text replaces the feedback entry
-					// popup.
-					if(GameManager.instance.responseStatus)
-					{
-					GUIManager.instance.FeedBaack_TextPopup(false);
-					GUIManager.instance.FeedBaack_ConformationPopup(true);
-					GUIManager.instance.Feedback_Conf_Text.GetComponent<Fix3dTextCS>().LabelID="Thankyou";
-					}
-					else
-					{
-						GUIManager.instance.FeedBaack_TextPopup(false);
-					GUIManager.instance.FeedBaack_ConformationPopup(true);
-					GUIManager.instance.Feedback_Conf_Text.GetComponent<Fix3dTextCS>().LabelID="Unable to connect to network";
-					}
+					StartCoroutine(ConfirmFeedback());
 					break;
 				case ClickType.Feedback:
 					GUIManager.instance.FeedBaack_TextPopup(true);
@@ -1327,4 +1314,24 @@ public class GUIClickEventReceiver : MonoBehaviour
 	}   
 
 	#endregion On Button Press
+
+	// The typed feedback is posted; the confirmation waits for the server's reply.
+	System.Collections.IEnumerator ConfirmFeedback()
+	{
+		yield return GameManager.instance.SendFeedback();
+		// The reply's responseStatus chooses which confirmation text replaces the feedback
+		// entry popup.
+		if(GameManager.instance.responseStatus)
+		{
+			GUIManager.instance.FeedBaack_TextPopup(false);
+			GUIManager.instance.FeedBaack_ConformationPopup(true);
+			GUIManager.instance.Feedback_Conf_Text.GetComponent<Fix3dTextCS>().LabelID="Thankyou";
+		}
+		else
+		{
+			GUIManager.instance.FeedBaack_TextPopup(false);
+			GUIManager.instance.FeedBaack_ConformationPopup(true);
+			GUIManager.instance.Feedback_Conf_Text.GetComponent<Fix3dTextCS>().LabelID="Unable to connect to network";
+		}
+	}
 }

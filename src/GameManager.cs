@@ -78,7 +78,6 @@ public class GameManager : MonoBehaviour {
       QualitySettings.SetQualityLevel(0);
     }
   }
-  bool isTutorialPending;
   private int stubmleCount;
   public int ReviveUsedCount = 0;
   public int ReviveNeedCount = 0;
@@ -500,7 +499,8 @@ public class GameManager : MonoBehaviour {
     }
   }
   public void toggleTutorial(bool flag) {
-    isTutorialPending = flag;
+    showTutorial = flag;
+    DataManager.instance.setTutorialState(flag);
   }
   public void obstacleCollision(ObstacleObject obstacle, Vector3 position) {
     if (Time.timeSinceLevelLoad - lastCollisionTime < 0.1f) {
@@ -939,6 +939,17 @@ public class GameManager : MonoBehaviour {
         guiManager.missionNotificationText.text = "Daily Challenge Completed";
       }
     }
+  }
+  public IEnumerator SendFeedback() {
+    responseStatus = false;
+    wwwRequest.WWWRequest wwwR = GameObject.Find("WWWRequest").GetComponentInChildren< wwwRequest.WWWRequest >();
+    Dictionary< string, string > postData = new Dictionary< string, string >();
+    postData.Add("message", FeedbackMesssage.text);
+    var JSONString = MiniJSON.Json.Serialize(postData);
+    Dictionary< string, string > post = new Dictionary< string, string >();
+    post.Add("data", JSONString);
+    post.Add("auth", DataManager.CreateSignature(JSONString));
+    yield return wwwR.POST_Feedback("http://api.game-backend.example/version101/Feedback", post);
   }
   public void AccessFeedbackData(string jsonString) {
     JSONObject data = new JSONObject(jsonString, - 2, false, false);

@@ -9,6 +9,12 @@ public class HideBuyNaansScreen : MonoBehaviour {
 	{ 
 		// Enabling this object hides the assigned screen, so the field must be assigned.
 		hideBuyNaansScreen.SetActive(false );		
+		// Hidden this way the popup no longer counts as the open one.
+		if(GUIManager.PopupObject==hideBuyNaansScreen)
+		{
+			GUIManager.ispopupOn=false;
+			GUIManager.PopupObject=null;
+		}
 			
 	}
 	void Start () {

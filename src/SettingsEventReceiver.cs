@@ -16,7 +16,7 @@ public class SettingsEventReceiver : MonoBehaviour {
 
 	GameObject go;
 
-	void Start () {
+	void Awake () {
 
 		go = GameObject.Find ("Game");
 	}
@@ -110,8 +110,7 @@ public class SettingsEventReceiver : MonoBehaviour {
 
 		DataManager.instance.setSFXState(sfxToggleButton.value);
 		if (!sfxToggleButton.value) {
-			// go is found in Start, so a "Game" object with an AudioManager must exist before this
-			// is pressed.
+			// go is found in Awake, before OnEnable sets the toggles (which calls this).
 			go.GetComponent<AudioManager>().soundEffectsVolume = 0.0f;
 		} else {
 			go.GetComponent<AudioManager>().soundEffectsVolume = 1.0f;

@@ -44,6 +44,7 @@ public class UpgradeData : MonoBehaviour {
 	
 	public void ShowUpgradeData()
 	{
+		currentCoins.text = DataManager.instance.GetTotalCoins().ToString();
 		for(int i=0;i<upgradeItemDisplay.Length;i++)
 		{
 			upgradeItemDisplay[i].Title.text = Fix3dTextCS.Arabic(upgradeDataItem[i].getProductName(),upgradeItemDisplay[i].Title);
@@ -80,6 +81,7 @@ public class UpgradeData : MonoBehaviour {
 	public void UpdateUgradeStatus(int Index)
 	{
 		int Currentlvl = upgradeDataItem[Index].getUpgradelevel();
+		currentCoins.text = DataManager.instance.GetTotalCoins().ToString();
 		Debug.Log("upgradeDataItem [i] "+Index+" level= "+Currentlvl);
 		
 		for(int i=0;i<UpgradeDataItem.UPGRADE_LEVELS-1;i++)
@@ -146,7 +148,6 @@ public class UpgradeData : MonoBehaviour {
 			
 			// Shows the price of the next level, not the one just bought.
 			upgradeItemDisplay[Index].Price.text = upgradeDataItem[Index].getCost();
-			currentCoins.text = DataManager.instance.GetTotalCoins().ToString();
 			GoogleAnalyticsV3.instance.LogEvent("Store", upgradeDataItem[Index].getProductName(), upgradeDataItem[Index].getDescription(), Currentlvl);
 		}
 	}

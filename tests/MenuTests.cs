@@ -56,6 +56,27 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void AfterARestartInArabicTheSettingsScreenIsInArabic()
+	{
+		new Game().Run("click Settings", "tap ArabicToggle");
+		var shown = new Game(keepPrefs: true).Run("click Settings", "show");
+		Assert.Contains("Title=" + ArabicFixer.Fix("الإعدادات"), shown);
+		Assert.Contains("ArabicToggle=on", shown);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void TheMainMenusTutorialButtonTurnsTheTutorialAsSettingsShowIt()
+	{
+		var game = new Game();
+		Assert.DoesNotContain("TutorialToggle=on", game.Run("click ToggleTutorial", "click Settings", "show"));
+		Assert.False(Data.getTutorialState());
+		game = new Game(keepPrefs: true);
+		Assert.False(InfiniteObjectGenerator.instance.tutorialObjects.activeSelf);
+		Assert.Contains("TutorialToggle=on", game.Run("click ToggleTutorial", "click Settings", "show"));
+	}
+
+	[Fact]
 	public void ProfileShowsTheStatsStarsAndBadgesReached()
 	{
 		var game = new Game();
@@ -117,22 +138,6 @@ public class MenuTests
 		Gui.showGUI(GUIState.MissionComplete);
 		game.Run("click MissionCompletionNextButton");
 		Assert.False(Gui.RateusPanel.activeSelf);
-	}
-
-	[Theory]
-	[InlineData(true, "Thank you for your feedback")]
-	[InlineData(false, "Unable to connect to network")]
-	public void FeedbackPopupLeadsToItsConfirmation(bool answered, string text)
-	{
-		var game = new Game();
-		game.Run("click MainMemuLeft", "tap SocialTabButton", "click Feedback");
-		Assert.True(Gui.feedbackTextPopUp.activeSelf);
-		GameManager.instance.responseStatus = answered;
-		var shown = game.Run("click Feedback_Text_ok", "show");
-		Assert.False(Gui.feedbackTextPopUp.activeSelf);
-		Assert.Contains("ConfirmationText=" + text, shown);
-		game.Run("click FeedbackConf_No");
-		Assert.False(Gui.feedbackConfPopUp.activeSelf);
 	}
 
 	[Fact]

@@ -161,6 +161,37 @@ public class SocialTests : IDisposable
 	}
 
 	[Theory]
+	[InlineData(0, "ArabicToggle")]
+	[InlineData(1, "EnglishToggle")]
+	public void AfterALanguageSwitchTheNextStartHasThatLanguagesWord(int language, string toggle)
+	{
+		server.today = () => DateTime.Today;
+		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
+		PlayerPrefs.SetInt("Language", language);
+		var game = new Game(true);
+		var word = new[] { DataManager.instance.GetActiveDailyChallengeWord_Ar, DataManager.instance.GetActiveDailyChallengeWord_En }[language];
+		Func<bool> loaded = () => word() != "" && GameManager.instance.DailyChallengeWordGO?.Length == word().Length
+			&& GameManager.instance.DailyChallengeWordGO.All(l => l != null);
+		Until(game, () => DataManager.instance.GetActiveDailyChallengeDate() != "");
+		game.Run("click Settings", "tap " + toggle);
+		game = new Game(true);
+		Until(game, loaded);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void FeedbackIsPostedAndOkThanksOnlyWhenTheServerTookIt()
+	{
+		var game = new Game();
+		game.Run("click MainMemuLeft", "tap SocialTabButton", "click Feedback", "type FeedbackMesssage Great game");
+		Assert.Contains("ConfirmationText=Thank you for your feedback", game.Run("click Feedback_Text_ok", "show"));
+		Assert.Equal(new[] { "Great game" }, server.feedback);
+		game.Run("click FeedbackConf_No", "click Feedback", "offline on");
+		Assert.Contains("ConfirmationText=Unable to connect to network", game.Run("click Feedback_Text_ok", "show"));
+		Assert.Single(server.feedback);
+	}
+
+	[Theory]
 	[InlineData("facebook", "ShareErrorPopUp")]
 	[InlineData("badgeShare", "BadgeShareErrorPopUp")]
 	public void ShareOpensTheShareDialogAndOfflineShowsItsErrorPopUp(string button, string popUp)

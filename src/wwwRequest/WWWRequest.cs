@@ -98,6 +98,29 @@ namespace wwwRequest{
 			} 
 		}
 		
+		/// <summary>
+		/// Only a successful response is passed to GameManager.AccessFeedbackData. Yielding on the
+		/// returned coroutine waits until the reply has been handed over (or the request failed).
+		/// </summary>
+		public Coroutine POST_Feedback(string url, Dictionary<string,string> post)
+		{
+			WWWForm form = new WWWForm();
+			foreach(KeyValuePair<string,string> post_arg in post)
+			{
+				form.AddField(post_arg.Key, post_arg.Value);
+			}
+			return StartCoroutine(WaitForRequest_Feedback(new WWW(url, form)));
+		}
+
+		IEnumerator WaitForRequest_Feedback(WWW www)
+		{
+			yield return www;
+			if (www.error == null)
+			{
+				GameManager.instance.AccessFeedbackData(www.text);
+			}
+		}
+		
 		IEnumerator WaitForRequest(WWW www , string shortCode = null)
 		{
 			yield return www;

@@ -1,8 +1,8 @@
 // Stand-in for the game's server (api.game-backend.example, api.dailyword.example): a small HTTP
 // program on 127.0.0.1 answering the URLs the scripts post to, in the JSON shapes their parsers read.
-// It keeps what is posted (points, this week's points) and answers the leaderboards and weekly lists
-// from that, ranked. A sign-in token names its user ("id|name|session", see stubs/Sdk/Facebook.cs);
-// there is no social graph, so every player it holds counts as everyone's friend. Pictures are a
+// It keeps what is posted (points, this week's points, feedback) and answers the leaderboards and
+// weekly lists from that, ranked. A sign-in token names its user ("id|name|session", see
+// stubs/Sdk/Facebook.cs); there is no social graph, so every player it holds counts as everyone's friend. Pictures are a
 // blank image served by the stand-in itself. Port: the first argument or the setting
 // GAME_SERVER_PORT (default 8085); the setting GAME_SERVER_DATA names a file that keeps the players.
 using System;
@@ -35,6 +35,8 @@ public class GameServer
 	static readonly byte[] blank = { 71, 73, 70, 56, 57, 97, 1, 0, 1, 0, 128, 0, 0, 0, 0, 0, 255, 255, 255, 33, 249, 4, 1, 0, 0, 0, 0,
 		44, 0, 0, 0, 0, 1, 0, 1, 0, 0, 2, 2, 68, 1, 0, 59 };
 	public readonly List<Player> players = new List<Player>();
+	/// <summary>The feedback messages players sent.</summary>
+	public readonly List<string> feedback = new List<string>();
 	public Func<DateTime> today = () => DateTime.Today;
 	public readonly string url;
 	readonly string file;
@@ -105,6 +107,9 @@ public class GameServer
 				if (string.IsNullOrEmpty(date)) date = Day(today());
 				var word = words[DateTime.ParseExact(date, "yyyy-MM-dd", CultureInfo.InvariantCulture).Ticks / TimeSpan.TicksPerDay % words.Length];
 				return Json(new { status = true, ChallengeDate = date, EnString = word[0], ArString = word[1], ArChars = word[1].Select(c => c.ToString()) });
+			case "Feedback":
+				feedback.Add((string) data["message"]);
+				return Json(new { status = true });
 			case "Purchase":
 				return Json(new { status = "not charged" });
 			case "UpdatePoints":

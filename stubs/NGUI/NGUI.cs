@@ -45,8 +45,35 @@ public class UIButton : MonoBehaviour
 
 public class UIToggle : MonoBehaviour
 {
-	public bool value;
 	public int group;
+	/// <summary>On Value Change: called each time the value changes, set by a press or by a script.</summary>
+	public System.Action onChange;
+	bool state;
+
+	/// <summary>A grouped toggle goes off only when another of its group goes on.</summary>
+	public bool value
+	{
+		get { return state; }
+		set { if (group == 0 || value) Set(value); }
+	}
+
+	void Set(bool on)
+	{
+		if (state == on) return;
+		// One of a group on: the others go off first.
+		if (on && group != 0)
+			foreach (var root in Engine.Roots())
+				foreach (var other in root.GetComponentsInChildren<UIToggle>(true))
+					if (other != this && other.group == group) other.Set(false);
+		state = on;
+		if (onChange != null) onChange();
+	}
+
+	/// <summary>A press turns the toggle.</summary>
+	void OnClick()
+	{
+		value = !value;
+	}
 }
 
 public class UISlider : MonoBehaviour

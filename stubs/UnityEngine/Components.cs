@@ -1,5 +1,6 @@
 // Stand-in for the game engine (UnityEngine): camera, sound listener, animation, renderers, textures
-// and the immediate-mode GUI. Nothing is drawn or heard; they keep the state the scripts set.
+// and the immediate-mode GUI. Nothing is drawn or heard; they keep the state the scripts set, and
+// GUI the labels drawn in the last frame.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -67,7 +68,9 @@ namespace UnityEngine
 
 	public static class GUI
 	{
-		public static void Label(Rect position, string text) { }
-		public static void Label(Rect position, string text, GUIStyle style) { }
+		/// <summary>The labels OnGUI drew in the last frame (the host's `show` prints them).</summary>
+		public static readonly List<string> drawn = new List<string>();
+		public static void Label(Rect position, string text) { drawn.Add(text); }
+		public static void Label(Rect position, string text, GUIStyle style) { drawn.Add(text); }
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for the game engine (UnityEngine): the runtime that the real engine hides. It keeps the
 // scene's objects, calls the MonoBehaviour messages by reflection (Awake, OnEnable, Start, Update,
-// OnDisable), runs coroutines, clones and destroys objects and loads scenes the host builds.
+// OnGUI, OnDisable), runs coroutines, clones and destroys objects and loads scenes the host builds.
 // The host (the start) drives it with Frame(); nothing here is the game's own logic.
 using System;
 using System.Collections;
@@ -28,7 +28,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (var go in objects) go.destroyed = true;
-			errors.Clear(); objects.Clear(); awoken.Clear(); started.Clear(); enabledNow.Clear(); coroutines.Clear();
+			errors.Clear(); GUI.drawn.Clear(); objects.Clear(); awoken.Clear(); started.Clear(); enabledNow.Clear(); coroutines.Clear();
 			Time.time = 0; Time.levelLoadTime = 0; Application.pendingLoads.Clear();
 			Application.reachable = true; Application.quitRequested = false; loading = false;
 		}
@@ -134,7 +134,7 @@ namespace UnityEngine
 			Debug.LogError(e.GetType().Name + " in " + c + "." + method + ": " + e.Message + "\n" + e.StackTrace);
 		}
 
-		/// <summary>One frame: Start for new behaviours, Update, then the waiting coroutines.</summary>
+		/// <summary>One frame: Start for new behaviours, Update, the waiting coroutines, then OnGUI.</summary>
 		public static void Frame()
 		{
 			Time.deltaTime = frameTime;
@@ -148,6 +148,9 @@ namespace UnityEngine
 				if (!b.destroyed && b.isActiveAndEnabled) Call(b, "Update");
 			foreach (var co in coroutines.ToList())
 				if (coroutines.Contains(co) && co.Ready()) Step(co);
+			GUI.drawn.Clear();
+			foreach (var b in live)
+				if (!b.destroyed && b.isActiveAndEnabled) Call(b, "OnGUI");
 			foreach (var pending in Application.pendingLoads.ToList())
 			{
 				pending.progress = 0.9f;

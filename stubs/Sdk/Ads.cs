@@ -1,8 +1,7 @@
 // Stand-in for the ad and offer-wall plug-in SDKs (AdBuddizBinding, AdColonyManager,
 // TapjoyUnity.Tapjoy) and the analytics SDK (GoogleAnalyticsV3): plain. No video is ever
-// available; analytics records and prints its events.
+// available; analytics prints its screens and events.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public static class AdBuddizBinding
@@ -30,17 +29,15 @@ namespace TapjoyUnity
 public class GoogleAnalyticsV3 : MonoBehaviour
 {
 	public static GoogleAnalyticsV3 instance;
-	public readonly List<string> events = new List<string>();
 
 	void Awake() { instance = this; }
 
-	public void StartSession() { events.Add("session"); }
+	public void StartSession() { }
 
-	public void LogScreen(string title) { events.Add("screen " + title); }
+	public void LogScreen(string title) { Debug.Log("[analytics] screen " + title); }
 
 	public void LogEvent(string category, string action, string label, long value)
 	{
-		events.Add(category + "/" + action + "/" + label + "/" + value);
 		Debug.Log("[analytics] " + category + " " + action + " " + label + " " + value);
 	}
 }

@@ -324,7 +324,6 @@ namespace UnityEngine
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.Start(this, routine); }
 		public void StopCoroutine(IEnumerator routine) { Engine.Stop(this, routine); }
-		public void StopCoroutine(Coroutine routine) { Engine.Stop(this, routine); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 }

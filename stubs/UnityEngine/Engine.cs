@@ -174,9 +174,9 @@ namespace UnityEngine
 			return co;
 		}
 
-		internal static void Stop(MonoBehaviour owner, object routine)
+		internal static void Stop(MonoBehaviour owner, IEnumerator routine)
 		{
-			coroutines.RemoveAll(c => c.owner == owner && (routine == null || c == routine || c.stack.Contains(routine)));
+			coroutines.RemoveAll(c => c.owner == owner && c.stack.Contains(routine));
 		}
 
 		static void Step(Coroutine co)

@@ -59,7 +59,7 @@ public class GUIManager : MonoBehaviour {
 	public UILabel dailyChallengeWord;
 	public UILabel dailyChallengeLetters;
 	public UILabel[] achievementLabels;
-	float powerUpEndTime;
+	float powerUpTimeLeft;
 	float notificationEndTime;
 
 	void Awake()
@@ -78,8 +78,13 @@ public class GUIManager : MonoBehaviour {
 
 	void Update()
 	{
-		// The power-up indicator and the mission notification go once their time is up.
-		if(Time.time>powerUpEndTime)
+		// The power-up indicator goes once its time of running is up or the run's power-ups are reset,
+		// the mission notification once its time is up.
+		if(GameManager.instance.isGameActive() && !GameManager.instance._gamePaused)
+		{
+			powerUpTimeLeft-=Time.deltaTime;
+		}
+		if(powerUpTimeLeft<0 || PowerUpManager.instance.getActivePowerUp()==PowerUpTypes.None)
 		{
 			powerUpIndicator.SetActive(false);
 		}
@@ -294,7 +299,7 @@ public class GUIManager : MonoBehaviour {
 	{
 		powerUpName.text=powerUpType.ToString();
 		powerUpIndicator.SetActive(active);
-		powerUpEndTime=Time.time+length;
+		powerUpTimeLeft=length;
 	}
 	// The run's score and coins; ScoreAnimation and CoinsRollingAnimation then roll them up.
 	public void gameOver()

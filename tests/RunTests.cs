@@ -59,8 +59,11 @@ public class RunTests
 		game.Run("click Pause", "wait " + length, "click Resume", "wait 3", Taxi);
 		Assert.True(PowerUps.isPowerUpActive(PowerUpTypes.Invincibility));
 		Assert.True(Manager.isGameActive());
+		// the indicator's time, too, runs only while the run does
+		Assert.Contains("PowerUpName=Invincibility", game.Run("show"));
 		game.Run("wait " + length);
 		Assert.Equal(PowerUpTypes.None, PowerUps.getActivePowerUp());
+		Assert.DoesNotContain("PowerUpName", game.Run("show"));
 		game.Run(Taxi);
 		Assert.False(Manager.isGameActive());
 	}

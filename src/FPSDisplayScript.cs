@@ -8,7 +8,7 @@ public class FPSDisplayScript : MonoBehaviour
 	public GUIStyle textStyle;
 	void  Start()
 	{
-		timeA = Time.timeSinceLevelLoad;
+		timeA = Time.time;
 		DontDestroyOnLoad(this);
 	}
 	
@@ -16,14 +16,14 @@ public class FPSDisplayScript : MonoBehaviour
 	{	
 		// Counts frames until just over one second has passed since timeA, then publishes the
 		// count.
-		if (Time.timeSinceLevelLoad - timeA <= 1)
+		if (Time.time - timeA <= 1)
 		{
 			fps++;
 		} else
 		{
 			// The frame that triggers the reset is not counted in fps, so one is added here.
 			lastFPS = fps + 1;
-			timeA	= Time.timeSinceLevelLoad;
+			timeA	= Time.time;
 			fps		= 0;
 		}
 	}

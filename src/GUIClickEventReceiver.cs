@@ -35,6 +35,11 @@ public class GUIClickEventReceiver : MonoBehaviour
 			}
 					
 		}
+		else
+		{
+			// Every receiver starts the next block from zero, not from time left over.
+			timer														=	0.0f;
+		}
 	}
 	
 

@@ -480,7 +480,7 @@ public class GUIManager : MonoBehaviour {
 		post = new System.Collections.Generic.Dictionary<string,string>();
 		post.Add("data", JSONString);
 		post.Add("auth", DataManager.CreateSignature(JSONString));
-		yield return request.POST_Friends("http://api.game-backend.example/version101/Friends", post);
+		yield return request.POST_Friends("https://api.game-backend.example/version101/Friends", post);
 	}
 	// Keeps the friends other than the player, best first as the server ranks them.
 	public void AccessFriendsData(string json)

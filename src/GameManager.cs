@@ -556,9 +556,9 @@ public class GameManager : MonoBehaviour {
           if (DataManager.instance.getSFXState())
             audioManager.playSoundEffect(SoundEffects.TruckCrash);
           break;
-        case "1_Barricade_A":
-        case "1_Barricade_B":
-        case "1_Barricade_C":
+        case "1_Barricade_A(Clone)":
+        case "1_Barricade_B(Clone)":
+        case "1_Barricade_C(Clone)":
           if (DataManager.instance.getSFXState())
             audioManager.playSoundEffect(SoundEffects.BarrigadeCrash);
           break;

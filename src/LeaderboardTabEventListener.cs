@@ -41,7 +41,9 @@ public class LeaderboardTabEventListener : MonoBehaviour
 		// repeats dictionary keys.
 		Destroydata();
 		ScrollView.ResetPosition();
-		// Rows are built only after the coroutine's wait ends, not here.
+		// Rows are built only after the coroutine's wait ends, not here. A load still waiting is
+		// stopped, so only the last tab pressed builds rows.
+		StopAllCoroutines();
 		StartCoroutine(LoadingFriendTabSelected());
 		ScrollView.ResetPosition();
 
@@ -50,6 +52,7 @@ public class LeaderboardTabEventListener : MonoBehaviour
 		{
 		Destroydata();
 		ScrollView.ResetPosition();
+		StopAllCoroutines();
 		StartCoroutine(LoadingGlobalTabSelected());
 		ScrollView.ResetPosition();
 
@@ -79,6 +82,7 @@ public class LeaderboardTabEventListener : MonoBehaviour
 			ScrollView.ResetPosition();
 			FriendTab.GetComponent<UISprite>().spriteName = "tab_selected";
 			GlobalTab.GetComponent<UISprite>().spriteName = "tab_unselected";
+			GlobalTab.GetComponent<UIButton>().normalSprite = "tab_unselected";
 			FriendList.GetComponent<LeaderboardFriendsList>().ShowFriendsList();
 
 		}

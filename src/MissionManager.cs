@@ -805,9 +805,8 @@ public class MissionManager : MonoBehaviour
         DataManager.instance.SetSlidePipeCount(0);
         DataManager.instance.SetSignalAvoidedCount(0);
         DataManager.instance.SetPlayCountForMission(0);
-        // This passes 0, so it adds nothing. It is not the negative-total reset used in
-        // ActivateMission.
-        DataManager.instance.SpentCoinOnShopping(0);
+        // The negative-total reset used in ActivateMission.
+        DataManager.instance.SpentCoinOnShopping(-dataManager.GetTotalSpentCoins());
         DataManager.instance.SetJumpCarCount(0);
         DataManager.instance.SetSlidePipeCount(0);
         DataManager.instance.SetManholeStrafeCount(0);

@@ -168,16 +168,14 @@ public class ProfileManager : MonoBehaviour {
 			Transform goTransform = goGrid.transform.GetChild (0);
 			for (int i = 0; i < 5; i++) {
 				if (i < levelStars) {
+					// Re-shown because an earlier fill with fewer required stars may have hidden it.
+					activateObject (goTransform.GetChild (i).gameObject, true);
 					if (i < earnedStars) {
 						UISprite sprite = goTransform.GetChild (i).GetComponent<UISprite> ();
 						sprite.spriteName = "star";	
 						if (sprite.GetComponent<Animation> () != null) {
 							sprite.GetComponent<Animation> ().Play ();
 						}
-					} else {
-						// Re-shown because an earlier fill with fewer required stars may have
-						// hidden it.
-						activateObject (goTransform.GetChild (i).gameObject, true);
 					}
 				} else {
 					activateObject (goTransform.GetChild (i).gameObject, false);
@@ -196,6 +194,7 @@ public class ProfileManager : MonoBehaviour {
 			
 			for (int i = 0; i < 5; i++) {
 				if (i < count) {
+					activateObject (goTransform.GetChild (i).gameObject, true);
 					if (i < earnedStars) {
 						UISprite sprite = goTransform.GetChild (i).GetComponent<UISprite> ();
 						sprite.spriteName = "star";
@@ -209,6 +208,8 @@ public class ProfileManager : MonoBehaviour {
 			}
 
 			goTransform = goGrid.transform.GetChild (1);
+			// Row two may have been hidden by an earlier fill of five or fewer stars.
+			activateObject (goTransform.gameObject, true);
 			
 			// Stars beyond the first row's share. This can be zero or negative, which leaves the
 			// second row unlit.

@@ -8,11 +8,13 @@ public class ScrollViewDelegate : MonoBehaviour {
 	private UIScrollView scrollView;
 
 	public UILabel price;
+
+	private UIScrollView.OnDragNotification dragFinished;
 	
 	void OnEnable ()
 	{
 		scrollView = NGUITools.FindInParents<UIScrollView> (gameObject);
-		scrollView.onDragFinished += delegate() {
+		dragFinished = delegate() {
 			
 			// Check where UICenterOnChild has centered.
 			string name = GetComponent<UICenterOnChild> ().centeredObject.gameObject.name;
@@ -53,5 +55,12 @@ public class ScrollViewDelegate : MonoBehaviour {
 				}
 			}
 		};
+		scrollView.onDragFinished += dragFinished;
+	}
+
+	// The handler added on enable is removed on disable, so enables do not stack handlers.
+	void OnDisable ()
+	{
+		scrollView.onDragFinished -= dragFinished;
 	}
 }

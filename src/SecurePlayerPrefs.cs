@@ -84,8 +84,8 @@ public static class SecurePlayerPrefs
             DESEncryption encryptor = new DESEncryption();
             string encryptedValue = PlayerPrefs.GetString(keyHash);
             string decryptedValue;
-            encryptor.TryDecrypt(encryptedValue, password, out decryptedValue);
-            return int.Parse(decryptedValue);
+            if (encryptor.TryDecrypt(encryptedValue, password, out decryptedValue))
+                return int.Parse(decryptedValue);
         }
         return defaultValue;
     }

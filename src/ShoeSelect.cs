@@ -62,7 +62,7 @@ public class ShoeSelect : MonoBehaviour {
 
 	/// <summary>
 	/// Besides returning the price, this overwrites shoeDes with the description of the ID passed
-	/// in, which OnClick later sends to the store.
+	/// in; OnClick puts this tile's own description back before sending it to the store.
 	/// </summary>
 	int GetShoePrice(int id){
 		switch ((_ShoeID)id) {
@@ -156,10 +156,12 @@ public class ShoeSelect : MonoBehaviour {
 		}
 
 	
-		// This refunds the previous unowned shoe's price. Because it calls GetShoePrice, it also
-		// sets shoeDes to that previous shoe's description.
+		// This refunds the previous unowned shoe's price. GetShoePrice sets shoeDes to that
+		// previous shoe's description, so this tile's own is kept aside and put back.
 		if (PlayerPrefs.GetInt ("ShoesBought_" + currentShoe,0) == 0) {
+			string des = shoeDes;
 			int cost = GetShoePrice(currentShoe);
+			shoeDes = des;
 			StoreViewCustomCharacter.instance.DeductPrice(cost);
 		}
 

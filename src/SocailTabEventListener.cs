@@ -19,6 +19,8 @@ public class SocailTabEventListener : MonoBehaviour {
 		// SetMissionTabSelected.
 		InfiniteRunnerStarterPackUtility.ActiveRecursively(SocialTab.transform, false);
 		InfiniteRunnerStarterPackUtility.ActiveRecursively(MissionTab.transform, true);
+		MissionButton.GetComponent< UISprite >().spriteName = "title_tab_selected";
+		SocialButton.GetComponent< UISprite >().spriteName = "title_tab_unselected";
 		
 	}
 	

@@ -68,7 +68,7 @@ public class SocialManager : MonoBehaviour
         post.Add("data", JSONString);
         post.Add("auth", Signature);
 
-		WWW response = POSTForWeeklyChallege("http://api.game-backend.example/version101/WeeklyChallengeStats", post);
+		WWW response = POSTForWeeklyChallege("https://api.game-backend.example/version101/WeeklyChallengeStats", post);
 
         while (!response.isDone)
         {
@@ -128,7 +128,7 @@ public class SocialManager : MonoBehaviour
 		post.Add("data", JSONString);
         post.Add("auth", Signature);
 
-		WWW response = request.POST("http://api.game-backend.example/version101/Facebook", post, null);
+		WWW response = request.POST("https://api.game-backend.example/version101/Facebook", post, null);
 
         while (!response.isDone)
         {
@@ -143,7 +143,7 @@ public class SocialManager : MonoBehaviour
             if (GUIManager.instance.leaderBoardFromGame)
             {
                 Debug.Log("hahaha2");
-                if (FacebookUserData.isLoggedin)
+                if (FacebookUserData.isLoggedin && isLeaderboardsParsingDone)
                 {
                     Debug.Log("hahaha3:FacebookCombo.isSessionValid():" + FacebookCombo.isSessionValid());
                     

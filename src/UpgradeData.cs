@@ -148,8 +148,8 @@ public class UpgradeData : MonoBehaviour {
 			
 			// Shows the price of the next level, not the one just bought.
 			upgradeItemDisplay[Index].Price.text = upgradeDataItem[Index].getCost();
-			GoogleAnalyticsV3.instance.LogEvent("Store", upgradeDataItem[Index].getProductName(), upgradeDataItem[Index].getDescription(), Currentlvl);
 		}
+		GoogleAnalyticsV3.instance.LogEvent("Store", upgradeDataItem[Index].getProductName(), upgradeDataItem[Index].getDescription(), Currentlvl);
 	}
 }
 

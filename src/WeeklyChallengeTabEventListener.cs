@@ -44,6 +44,8 @@ public class WeeklyChallengeTabEventListener : MonoBehaviour
 	{
 		Destroydata();
 		ScrollView.ResetPosition();
+		// A load still waiting is stopped, so only the last tab pressed builds rows.
+		StopAllCoroutines();
 		StartCoroutine(LoadingPlayersTabSelected());
 		ScrollView.ResetPosition();
 	}
@@ -52,6 +54,7 @@ public class WeeklyChallengeTabEventListener : MonoBehaviour
 	{
 		Destroydata();
 		ScrollView.ResetPosition();
+		StopAllCoroutines();
 		StartCoroutine(LoadingWinnersTabSelected());
 		ScrollView.ResetPosition();
 	}
@@ -78,6 +81,7 @@ public class WeeklyChallengeTabEventListener : MonoBehaviour
 		ScrollView.ResetPosition();
 		PlayersTab.GetComponent<UISprite>().spriteName = "tab_selected";
 		WinnersTab.GetComponent<UISprite>().spriteName = "tab_unselected";
+		WinnersTab.GetComponent<UIButton>().normalSprite = "tab_unselected";
 		PlayersList.GetComponent<WeeklyChallengePlayersList>().ShowPlayersList();
 		GUIManager.instance.ShowLoadingPanel(false);
 		Debug.Log("ShowLoadingPanel false");

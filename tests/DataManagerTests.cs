@@ -61,7 +61,7 @@ public class DataManagerTests
 	}
 
 	[Fact]
-	public void ResettingTheMissionsZeroesTheirCountersButNotTheSpentCoins()
+	public void ResettingTheMissionsZeroesTheirCounters()
 	{
 		new Game();
 		var data = DataManager.instance;
@@ -75,9 +75,8 @@ public class DataManagerTests
 		data.SetUpgradeLevel("Shield", 2);
 		MissionManager.instance.ResetMissions();
 		Assert.Equal(0, data.TaxiJumpCount + data.GetCumulativeDistanceMovedForMission() + data.GetTotalCoinsForMission()
-			+ data.GetPlayerTimeSurvived() + data.GetNumOfMegaCoinsCollected_ForMission() + data.getPlayCountForMission());
+			+ data.GetPlayerTimeSurvived() + data.GetNumOfMegaCoinsCollected_ForMission() + data.getPlayCountForMission() + data.GetTotalSpentCoins());
 		Assert.Equal(2, data.shieldUpgradeLevelForMission);
-		Assert.Equal(700, data.GetTotalSpentCoins());
 	}
 
 	[Fact]

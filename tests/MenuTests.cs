@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using ArabicSupport;
 using UnityEngine;
 using Xunit;
@@ -92,6 +93,26 @@ public class MenuTests
 		Assert.Equal("star_empty", profile.currentStarGrid.GetChild(0).GetChild(1).GetComponent<UISprite>().spriteName);
 		Assert.Equal("badge_bronze", profile.BronzeBadge.spriteName);
 		Assert.Equal("", profile.SliverBadge.spriteName);
+	}
+
+	[Fact]
+	public void ProfileStarsHiddenByAnEarlierLevelShowWhenTheNextLevelNeedsThem()
+	{
+		var game = new Game();
+		game.Run("click MainMemuLeft", "click Stats", "click BackFromProfile");
+		for (int i = 0; i < 15; i++) Data.IncrementProgressionLevel();
+		Data.UpdateStarCount(4);
+		game.Run("click Stats");
+		var rows = ProfileManager.instance.currentStarGrid;
+		Assert.True(rows.GetChild(0).GetChild(3).gameObject.activeSelf);
+		Assert.Equal("star", rows.GetChild(0).GetChild(3).GetComponent<UISprite>().spriteName);
+		game.Run("click BackFromProfile");
+		for (int i = 0; i < 75; i++) Data.IncrementProgressionLevel();
+		Data.UpdateStarCount(2);
+		game.Run("click Stats");
+		Assert.Equal(new[] { true, true, true, true, true }, Enumerable.Range(0, 5).Select(i => rows.GetChild(0).GetChild(i).gameObject.activeSelf));
+		Assert.Equal(new[] { true, true, true, true, false }, Enumerable.Range(0, 5).Select(i => rows.GetChild(1).GetChild(i).gameObject.activeInHierarchy));
+		Assert.Equal("star", rows.GetChild(1).GetChild(0).GetComponent<UISprite>().spriteName);
 	}
 
 	[Fact]

@@ -79,8 +79,20 @@ public class SocialTests : IDisposable
 		Until(game, () => Rows("GlobalList").Length == 3);
 		Assert.False(Shown(Game.Find("LeaderboardPanel").transform.FindChild("ScrollView/FriendsList").gameObject));
 		Assert.Equal(new[] { "Ann", "Bob", "Test Player" }, Rows("GlobalList"));
+		// A tab pressed twice while the list is still loading builds its rows once.
+		SocialManager.instance.isLeaderboardsParsingDone = false;
+		game.Run("tap FriendTab", "tap FriendTab");
+		SocialManager.instance.isLeaderboardsParsingDone = true;
+		Until(game, () => Rows("FriendsList").Length == 3);
+		Assert.Empty(Engine.errors);
 		game.Run("click BackFromLeaderboard");
 		Assert.False(Shown(GUIManager.instance.leaderboardPanel));
+		// Signed in, but the server is gone: the error popup, not a list loading forever.
+		server.Stop();
+		game.Run("click Leaderboards", "click ShowLeaderboard");
+		Until(game, () => Shown(GUIManager.instance.errorPopUp));
+		Assert.False(Shown(GUIManager.instance.leaderboardPanel));
+		Assert.False(Shown(GUIManager.instance.loadingPanel));
 	}
 
 	[Fact]

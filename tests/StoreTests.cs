@@ -105,7 +105,8 @@ public class StoreTests
 	public void PickedClothesShowTagsAndTotalAndBuyNowInsideShopPaysIt()
 	{
 		var game = Rich(5000);
-		game.Run("click Store", "click StoreClothes", "tap Shirt_5", "tap Shirt_13", "click ShowShoes", "tap Shoe_2");
+		game.Run("click Store", "click StoreClothes", "tap Shirt_5", "tap Shirt_13", "click ShowShoes", "tap Shoe_3", "tap Shoe_2");
+		Assert.Equal("Shoes_Blue_Gray", PlayerPrefs.GetString("CurrentShoestDes"));
 		Assert.Equal("2500", Tag(View.shirtsButton));
 		Assert.Equal("500", Tag(View.shoesButton));
 		Assert.Equal("3000", StoreData.instance.clothesPriceLabel.text);

@@ -176,7 +176,7 @@ namespace UnityEngine
 
 		internal static void Stop(MonoBehaviour owner, IEnumerator routine)
 		{
-			coroutines.RemoveAll(c => c.owner == owner && c.stack.Contains(routine));
+			coroutines.RemoveAll(c => c.owner == owner && (routine == null || c.stack.Contains(routine)));
 		}
 
 		static void Step(Coroutine co)
@@ -324,6 +324,7 @@ namespace UnityEngine
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.Start(this, routine); }
 		public void StopCoroutine(IEnumerator routine) { Engine.Stop(this, routine); }
+		public void StopAllCoroutines() { Engine.Stop(this, null); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 }

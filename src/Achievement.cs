@@ -30,8 +30,7 @@ public class Achievement
 	public void SetAchievementGoal (string goal)
 	{
 		// int.Parse throws on text that is not a whole number, leaving the previous goal in place.
-		int achievementGoal_ = int.Parse (goal);
-		achievementGoal = achievementGoal_;
+		achievementGoal = int.Parse (goal);
 	}
 	
 	public void SetAchievemtnDescription(string des)

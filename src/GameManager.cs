@@ -609,7 +609,6 @@ public class GameManager : MonoBehaviour {
     GUIManager.instance.pauseButton.SetActive(false);
     CameraController.instance.isShaking = false;
     instance.isReviveActive = true;
-    int reviveCount = DataManager.instance.GetReviveCount();
     ReviveHave.text = "X" + DataManager.instance.GetReviveCount();
     switch (ReviveUsedCount) {
     case 0:

@@ -67,8 +67,7 @@ public class Mission {
 		public void SetMissionGoal(string goal)
 		{
 		
-		int Goal = int.Parse(goal); 
-		missionGoal = Goal ;
+		missionGoal = int.Parse(goal);
 	
 		}
 

@@ -359,7 +359,6 @@ public class MissionManager : MonoBehaviour
    /// </summary>
    Mission GetMission(MissionDifficulty diff,int avoidMissionType1,int avoidMissionType2)
     {
-        int totalMissionsInAnyCategory = missions.Length / 3;
         int j = 0;
         for (int i = 0; i < missions.Length; i++)
         {

@@ -101,7 +101,6 @@ public class ProfileManager : MonoBehaviour {
 		
 		// Integer division drops the remainder, so 125 seconds shows as "2 Min".
 		int mins = (DataManager.instance.GetTotalTimePlayerSurvived () / 60);
-		int secs = (DataManager.instance.GetTotalTimePlayerSurvived () % 60);
 		statsData [5].SetValue (string.Format ("{0} Min", mins));
 		
 		statsData [6].SetValue (DataManager.instance.getPlayCount ().ToString ());

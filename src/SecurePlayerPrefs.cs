@@ -98,8 +98,7 @@ public static class SecurePlayerPrefs
     public static bool HasKey(string key)
     {
         string keyHash = GenerateMD5(key);
-        bool value = PlayerPrefs.HasKey(keyHash);
-        return value;
+        return PlayerPrefs.HasKey(keyHash);
     }
 
     private static string GenerateMD5(string text)

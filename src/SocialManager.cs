@@ -228,8 +228,7 @@ public class SocialManager : MonoBehaviour
     //Parsing the game data
     public void ParseUserInfo_LB(string jsonString)
     {
-    	object jsonAppInfo = new object();
-      	jsonAppInfo = Json.Deserialize(jsonString);
+    	object jsonAppInfo = Json.Deserialize(jsonString);
       	FacebookUserData.Global_Friends = 0;
       	FacebookUserData.Local_Friends = 0;
       	FacebookUserData.isGlobalList = false;
@@ -244,9 +243,8 @@ public class SocialManager : MonoBehaviour
     //Parsing Weekly challenges info
     public void ParseUserInfo_WC(string jsonString)
     {
-        object jsonAppInfo = new object();
         Debug.Log("111111111111jsonString:" + jsonString);
-        jsonAppInfo = Json.Deserialize(jsonString);
+        object jsonAppInfo = Json.Deserialize(jsonString);
         FacebookUserData.Global_Friends = 0;
         FacebookUserData.Local_Friends = 0;
         FacebookUserData.isGlobalList = false;
@@ -275,8 +273,7 @@ public class SocialManager : MonoBehaviour
         }
         else
         {
-            Texture2D temp = www.texture;
-            globalProfilePics[index] = temp;
+            globalProfilePics[index] = www.texture;
         }
         
         yield return null;
@@ -299,8 +296,7 @@ public class SocialManager : MonoBehaviour
         }
         else
         {
-            Texture2D temp = www.texture;
-            localProfilePics[index] = temp;
+            localProfilePics[index] = www.texture;
         }
         yield return null;
         LocalProfilePiCounter++;
@@ -322,8 +318,7 @@ public class SocialManager : MonoBehaviour
         }
         else
         {
-            Texture2D temp = www.texture;
-            playersProfilePics_WC[index] = temp;
+            playersProfilePics_WC[index] = www.texture;
         }
 		yield return null;
 		playerProfilePiCounter_WC++;
@@ -346,8 +341,7 @@ public class SocialManager : MonoBehaviour
         }
         else
         {
-            Texture2D temp = www.texture;
-            winnersProfilePics_WC[index] = temp;
+            winnersProfilePics_WC[index] = www.texture;
         }
         yield return null;
         winnerProfilePicCounter_WC++;

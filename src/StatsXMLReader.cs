@@ -22,7 +22,6 @@ public class StatsXMLReader : MonoBehaviour {
         XmlDocument mCellDoc = new XmlDocument();
         mCellDoc.XmlResolver = null;
         mCellDoc.LoadXml(textAsset.text);
-        XmlNode root = mCellDoc.FirstChild;
         XmlNodeList nodes = mCellDoc.GetElementsByTagName("Stat");
         ProfileManager.instance.statsData = new ProfileManager.StatsData[nodes.Count];
         for (int i = 0; i < nodes.Count; i++) {

@@ -96,8 +96,7 @@ public class StoreEventListener : MonoBehaviour
                 GameObject.Find("Fortumo").GetComponent<mp.demo.FortumoBilling>().MakePaymentRequest();
                 break;
             case StoreEventType.BuyMegaHeadStart:
-                int MegaHeadStartCost;
-                MegaHeadStartCost = storeData.powerUpData[1].getCost();
+                int MegaHeadStartCost = storeData.powerUpData[1].getCost();
                 if (DataManager.instance.GetTotalCoins() >= MegaHeadStartCost)
                 {
                     DataManager.instance.adjustTotalCoins(-MegaHeadStartCost);
@@ -131,8 +130,7 @@ public class StoreEventListener : MonoBehaviour
                 else GUIManager.instance.ShowBuyMoreCoinsPopup();
                 break;
             case StoreEventType.BuyHeadStart:
-                int HeadStartCost;
-                HeadStartCost = storeData.powerUpData[0].getCost();
+                int HeadStartCost = storeData.powerUpData[0].getCost();
                 if (DataManager.instance.GetTotalCoins() >= HeadStartCost)
                 {
                     DataManager.instance.adjustTotalCoins(-HeadStartCost);
@@ -147,8 +145,7 @@ public class StoreEventListener : MonoBehaviour
                 else GUIManager.instance.ShowBuyMoreCoinsPopup();
                 break;
             case StoreEventType.BuyRevive:
-                int ReviveCost;
-                ReviveCost = storeData.powerUpData[2].getCost();
+                int ReviveCost = storeData.powerUpData[2].getCost();
                 if (DataManager.instance.GetTotalCoins() >= ReviveCost)
                 {
                     DataManager.instance.adjustTotalCoins(-ReviveCost);
@@ -278,9 +275,7 @@ public class StoreEventListener : MonoBehaviour
 	
     public static string GenerateMessage(string product_id)
     {
-        float current_time = Time.time;
-        string new_message = product_id + DateTime.UtcNow.ToString("yyyyMMddhhmmss");
-        return new_message;
+        return product_id + DateTime.UtcNow.ToString("yyyyMMddhhmmss");
     }
 	
     IEnumerator CheckSMSIAPStatus(Dictionary<string, string> dict)

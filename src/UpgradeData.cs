@@ -293,18 +293,17 @@ public class UpgradeXMLReader
 		
 		XmlDocument xmlDoc = new XmlDocument();
 		xmlDoc.LoadXml(textAsset.text);
-		XmlNode node = xmlDoc.FirstChild;
 		XmlNodeList itemList = xmlDoc.GetElementsByTagName("Upgrade");
 		
-		foreach (XmlNode node1 in itemList)
+		foreach (XmlNode node in itemList)
 		{
 			
 			UpgradeData.instance.upgradeDataItem[index] = new UpgradeDataItem();
-			UpgradeData.instance.upgradeDataItem[index].setProductName(node1.SelectSingleNode("Name").InnerText);			
-			UpgradeData.instance.upgradeDataItem[index].setProductID(node1.SelectSingleNode("Id").InnerText);
-			UpgradeData.instance.upgradeDataItem[index].setProductDescription(node1.SelectSingleNode("Description").InnerText);
+			UpgradeData.instance.upgradeDataItem[index].setProductName(node.SelectSingleNode("Name").InnerText);			
+			UpgradeData.instance.upgradeDataItem[index].setProductID(node.SelectSingleNode("Id").InnerText);
+			UpgradeData.instance.upgradeDataItem[index].setProductDescription(node.SelectSingleNode("Description").InnerText);
 			
-			XmlNodeList Nodes = node1.ChildNodes;
+			XmlNodeList Nodes = node.ChildNodes;
 			
 			for(int i=0;i<UpgradeDataItem.UPGRADE_LEVELS;i++)
 			{
@@ -312,14 +311,10 @@ public class UpgradeXMLReader
 				// child 4+3i and its duration at child 5+3i, so level 0 uses 4 and 5 and level 5
 				// uses 19 and 20. Each Upgrade element therefore needs at least 21 children. A
 				// comment node inside it would shift these positions.
-				string tempCost = Nodes.Item(4+i*3).InnerText;
-				
-				UpgradeData.instance.upgradeDataItem[index].setCost(i,tempCost);
-
-				string tempCoin = Nodes.Item(5+i*3).InnerText;
+				UpgradeData.instance.upgradeDataItem[index].setCost(i,Nodes.Item(4+i*3).InnerText);
 
 				// int.Parse throws if a duration is not a whole number.
-				UpgradeData.instance.upgradeDataItem[index].setDuration(i,int.Parse(tempCoin));
+				UpgradeData.instance.upgradeDataItem[index].setDuration(i,int.Parse(Nodes.Item(5+i*3).InnerText));
 			}
 			
 			index++;

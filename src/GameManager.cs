@@ -114,7 +114,7 @@ public class GameManager : MonoBehaviour {
       var response = wwwR.POST_DailyChallenge("http://api.dailyword.example/version101/TodayChallenge", post);
       while (!response.isDone)
         yield return new WaitForSeconds(3);
-      JSONObject data = new JSONObject(response.text, - 2, false, false);
+      JSONObject data = new JSONObject(response.text);
       Debug.Log("jsonObject:" + data);
       parseJSONData(data);
       Debug.Log("after request RequestDailyChallengeWord");
@@ -677,7 +677,7 @@ public class GameManager : MonoBehaviour {
     bDisableControlsAfterCollision = true;
     PlayerController.instance.activatePowerUp(powerUpManager.getActivePowerUp(), false);
     if (obstacle != null)
-      GoogleAnalyticsV3.instance.LogEvent("DeathByObstacles", "Colliding element", obstacle.name.ToLower(), (long)(int) (dataManager.GetCumulativeDistanceMovedForMission() / 500));
+      GoogleAnalyticsV3.instance.LogEvent("DeathByObstacles", "Colliding element", obstacle.name.ToLower(), (long) (dataManager.GetCumulativeDistanceMovedForMission() / 500));
     if (obstacle != null && gameActive) {
       MovingObstacleObject movingObstacle = obstacle.GetComponent< MovingObstacleObject >();
       if (movingObstacle != null && movingObstacle.isMoving()) {
@@ -710,8 +710,8 @@ public class GameManager : MonoBehaviour {
     cameraController.gameOver(gameOverType);
     GoogleAnalyticsV3.instance.LogEvent("AverageMetersRun", "Meters", "=", (long) dataManager.GetCumulativeDistanceMovedForMission());
     GoogleAnalyticsV3.instance.LogEvent("AverageCoinsRun", "Coins", "=", (long) dataManager.getLevelCoins());
-    GoogleAnalyticsV3.instance.LogEvent("DeathByMeters", "Distance", "=", (long)(int) (dataManager.GetCumulativeDistanceMovedForMission() / 500));
-    GoogleAnalyticsV3.instance.LogEvent("CoinsCollectedByMeters", "Coins Collected", dataManager.getLevelCoins().ToString(), (long)(int) (dataManager.GetCumulativeDistanceMovedForMission() / 500));
+    GoogleAnalyticsV3.instance.LogEvent("DeathByMeters", "Distance", "=", (long) (dataManager.GetCumulativeDistanceMovedForMission() / 500));
+    GoogleAnalyticsV3.instance.LogEvent("CoinsCollectedByMeters", "Coins Collected", dataManager.getLevelCoins().ToString(), (long) (dataManager.GetCumulativeDistanceMovedForMission() / 500));
     if (MissionManager.instance.isAnyMissionCompletedInThisRun()) {
       guiManager.showGUI(GUIState.MissionComplete);
     } else {
@@ -952,7 +952,7 @@ public class GameManager : MonoBehaviour {
     yield return wwwR.POST_Feedback("http://api.game-backend.example/version101/Feedback", post);
   }
   public void AccessFeedbackData(string jsonString) {
-    JSONObject data = new JSONObject(jsonString, - 2, false, false);
+    JSONObject data = new JSONObject(jsonString);
     parseJSONData(data);
   }
   string key;
@@ -962,8 +962,8 @@ public class GameManager : MonoBehaviour {
     switch (obj.type) {
     case JSONObject.Type.OBJECT:
       for (int i = 0; i < obj.list.Count; i++) {
-        key = (string) obj.keys[i];
-        JSONObject j = (JSONObject) obj.list[i];
+        key = obj.keys[i];
+        JSONObject j = obj.list[i];
         parseJSONData(j);
       }
       break;
@@ -974,7 +974,7 @@ public class GameManager : MonoBehaviour {
             PlayerPrefs.DeleteKey("arabicCharacterArray_" + i);
         }
         for (int i = 0; i < obj.list.Count; i++) {
-          arabicCharacterArray.Add((string) obj.list[i].str);
+          arabicCharacterArray.Add(obj.list[i].str);
           Debug.Log("Adding:" + obj.list[i].str);
           PlayerPrefs.SetString("arabicCharacterArray_" + i, obj.list[i].str);
         }

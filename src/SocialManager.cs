@@ -366,8 +366,8 @@ public class SocialManager : MonoBehaviour
                 Debug.Log("JSONObject.Type.OBJECT = " + obj.list.Count);
                 for (int i = 0; i < obj.list.Count; i++)
                 {
-                    key = (string)obj.keys[i];
-                    JSONObject j = (JSONObject)obj.list[i];
+                    key = obj.keys[i];
+                    JSONObject j = obj.list[i];
                     accessData_WC(j);
 
                 }
@@ -522,8 +522,8 @@ public class SocialManager : MonoBehaviour
 		    switch(obj.type){
 		    	case JSONObject.Type.OBJECT:
             		for(int i=0; i<obj.list.Count; i++){
-                		key = (string)obj.keys[i];
-                		JSONObject j = (JSONObject)obj.list[i];
+                		key = obj.keys[i];
+                		JSONObject j = obj.list[i];
 						accessData_LB(j);
             		}
 		        	break;

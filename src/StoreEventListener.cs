@@ -314,7 +314,7 @@ public class StoreEventListener : MonoBehaviour
     public void result(string response, Dictionary<string, string> dict)
     {
         Debug.Log("result WWW Ok!: " + response);
-        JSONObject item = new JSONObject(response, -2, false, false);
+        JSONObject item = new JSONObject(response);
 
         parseJSONData(item);
 
@@ -360,8 +360,8 @@ public class StoreEventListener : MonoBehaviour
             case JSONObject.Type.OBJECT:
                 for (int i = 0; i < obj.list.Count; i++)
                 {
-                    key = (string)obj.keys[i];
-                    JSONObject j = (JSONObject)obj.list[i];
+                    key = obj.keys[i];
+                    JSONObject j = obj.list[i];
                     parseJSONData(j);
                 }
                 break;

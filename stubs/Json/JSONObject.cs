@@ -16,7 +16,7 @@ public class JSONObject
 
 	public JSONObject() { }
 
-	public JSONObject(string json, int maxDepth = -2, bool storeExcessLevels = false, bool strict = false)
+	public JSONObject(string json)
 	{
 		try
 		{

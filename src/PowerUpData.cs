@@ -20,8 +20,8 @@ public class PowerUpData{
 		this.name = pname.ToUpper();
 	}
 
-	public void setGoal(int ptitle){
-		goal = ptitle;
+	public void setGoal(int pgoal){
+		goal = pgoal;
 	}
 
 	public void setProductID(string productId){

@@ -17,14 +17,13 @@ public class ShowSelectedShirt : MonoBehaviour {
 			
 		}
 
-		// Holds the applied shirt ID, despite its name.
-		int currentPant = StoreViewCustomCharacter.instance.GetCurrentAppliedShirt ();
+		int currentShirt = StoreViewCustomCharacter.instance.GetCurrentAppliedShirt ();
 		for(int i = 0; i < transform.childCount ; i++)
 		{
 			Transform child = transform.GetChild(i);
 			ShirtSelect p = child.GetComponent<ShirtSelect>();
 			if (p != null) {
-				if(currentPant == ((int)p.Shirt_ID)){
+				if(currentShirt == ((int)p.Shirt_ID)){
 					child.FindChild("Glow").gameObject.SetActive(true);
 				}
 				else{

@@ -107,10 +107,10 @@ public class SocialManager : MonoBehaviour
     } 
 
     //get Facebook data
-	public IEnumerator GetFacebookData(bool showLeaderboard1)
+	public IEnumerator GetFacebookData(bool showLeaderboard)
     {   
    	 		instance.isLeaderboardsParsingDone = false;
-        Debug.Log("GetFacebookData:" + showLeaderboard1);
+        Debug.Log("GetFacebookData:" + showLeaderboard);
         wwwRequest.WWWRequest request = GameObject.Find("WWWRequest").GetComponentInChildren<wwwRequest.WWWRequest>();
         Dictionary<string, string> post = new Dictionary<string, string>();
         
@@ -136,8 +136,8 @@ public class SocialManager : MonoBehaviour
         }
         yield return response;
 
-        Debug.Log("Leaderboard Bool =" + showLeaderboard1);
-        if (showLeaderboard1)
+        Debug.Log("Leaderboard Bool =" + showLeaderboard);
+        if (showLeaderboard)
         {
             Debug.Log("hahaha1");
             if (GUIManager.instance.leaderBoardFromGame)

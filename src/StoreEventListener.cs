@@ -418,6 +418,4 @@ public class StoreEventListener : MonoBehaviour
     bool responseStatus;
 
     int amount;
-
-    static Dictionary<string, int> ek;
 }

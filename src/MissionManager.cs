@@ -775,7 +775,7 @@ public class MissionManager : MonoBehaviour
     //or if the player selected RESET Option
     public void ResetMissions()
     {
-        UnityEngine.Debug.Log("ResetMissions");
+        Debug.Log("ResetMissions");
         for(int i = 0; i < missions.Length; i++)
         {
             missions[i].MarkCompleteStatus(false);

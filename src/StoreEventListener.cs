@@ -354,7 +354,7 @@ public class StoreEventListener : MonoBehaviour
 
     void parseJSONData(JSONObject obj)
     {
-        UnityEngine.Debug.Log("parseJSONData");
+        Debug.Log("parseJSONData");
         switch (obj.type)
         {
             case JSONObject.Type.OBJECT:

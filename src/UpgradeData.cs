@@ -273,7 +273,7 @@ public class UpgradeXMLReader
 	public static void ReadUpgradesXML ()
 	{
 		string selectedLanguage=((LanguageSelectionType)DataManager.instance.getLanguage()).ToString();
-		UnityEngine.Debug.Log("start ReadXML");
+		Debug.Log("start ReadXML");
 		TextAsset textAsset;
 		switch(selectedLanguage)
 		{

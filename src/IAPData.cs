@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Plain holder for one purchasable product, filled from the IAP XML by XMLReader. The price is
+/// Plain holder for one purchasable product, filled from the IAP XML by StoreXMLReader. The price is
 /// kept as text, not a number.
 /// </summary>
 public class IAPData  {

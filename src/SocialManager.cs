@@ -228,7 +228,6 @@ public class SocialManager : MonoBehaviour
     //Parsing the game data
     public void ParseUserInfo_LB(string jsonString)
     {
-    	object jsonAppInfo = Json.Deserialize(jsonString);
       	FacebookUserData.Global_Friends = 0;
       	FacebookUserData.Local_Friends = 0;
       	FacebookUserData.isGlobalList = false;
@@ -244,7 +243,6 @@ public class SocialManager : MonoBehaviour
     public void ParseUserInfo_WC(string jsonString)
     {
         Debug.Log("111111111111jsonString:" + jsonString);
-        object jsonAppInfo = Json.Deserialize(jsonString);
         FacebookUserData.Global_Friends = 0;
         FacebookUserData.Local_Friends = 0;
         FacebookUserData.isGlobalList = false;
